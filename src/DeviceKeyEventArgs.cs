@@ -1,0 +1,20 @@
+using System;
+
+namespace Ralnetec.ZALBEVIO {
+    public class DeviceKeyEventArgs : EventArgs {
+
+        protected DeviceKey _key;
+        
+        public DeviceKeyEventArgs(DeviceKey key) {
+            _key = key;
+        }
+
+        public DeviceKey Key {
+            get { return _key; }
+        }
+
+        public override string ToString() {
+            return _key.ToString();
+        }
+    }
+}
