@@ -18,7 +18,6 @@ namespace Ralnetec.ZALBEVIO
 			// items and the SelectedItem cast never sees free text.
 			base.DropDownStyle = ComboBoxStyle.DropDownList;
 			base.DrawMode = DrawMode.OwnerDrawFixed;
-			SelectedItem = KnownColor.Black;
 
 			// Items are filled only at run time; inside the Visual Studio designer the list stays
 			// empty.
@@ -28,6 +27,8 @@ namespace Ralnetec.ZALBEVIO
 				{
 					Items.Add(knwonColorValue);
 				}
+				// Selected after the items exist, so the getter always has an item to cast.
+				SelectedItem = KnownColor.Black;
 			}
 		}
 

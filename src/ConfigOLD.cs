@@ -239,7 +239,7 @@ namespace Ralnetec.ZALBEVIO
             WindowState = FormWindowState.Normal;
             HeightTabControl = 200;
 
-            DeviceType = DeviceType.HyperFlat76x48;
+            DeviceType = DeviceType.Hyperflat76x48;
 
             TcpListenerTyp = TcpIpListenerType.Local;
             TcpListenerPort = 2017;

@@ -79,6 +79,16 @@ namespace Ralnetec.ZALBEVIO {
       if (Rectangle.IsEmpty) return false;
       return Rectangle.Contains(pt);
     }
+    /// <summary>
+    /// Fills the key with the pressed or the released brush; a ShortText is written at
+    /// TextLocation, taken from the key's left top corner.
+    /// </summary>
+    public void Draw(Graphics g, Brush pressed, Brush released) {
+      g.FillRectangle(_isPressed ? pressed : released, Rectangle);
+      if (ShortText != null) {
+        g.DrawString(ShortText, Font, Brushes.Black, Rectangle.X + TextLocation.X, Rectangle.Y + TextLocation.Y);
+      }
+    }
     public override string ToString() {
       return String.Format("Index:{0} Name:{1} Rectangle:{2}", (int)Key, Key, Rectangle);
     }

@@ -1,6 +1,8 @@
 using System;
 
 namespace Ralnetec.ZALBEVIO {
+    public delegate void DeviceKeyEventHandler(object sender, DeviceKeyEventArgs e);
+
     public class DeviceKeyEventArgs : EventArgs {
 
         protected DeviceKey _key;

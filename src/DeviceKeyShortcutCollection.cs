@@ -468,12 +468,12 @@ namespace Ralnetec.ZALBEVIO
             // Left
             Add("Links", new byte[] { BK_LEFT }, new byte[] { VK_Left });
             Add("Umschalt+Links", new byte[] { BK_LT, B1, B2, B3 }, new byte[] { VK_Shift, VK_Left });
-            Add("Strg+Links", new byte[] { BK_LT, B1, B2, B3, B7, B8 }, new byte[] { VK_Shift, VK_Left });
+            Add("Strg+Links", new byte[] { BK_LT, B1, B2, B3, B7, B8 }, new byte[] { VK_Strg, VK_Left });
 
             // Right
             Add("Rechts", new byte[] { BK_RIGHT }, new byte[] { VK_Right });
             Add("Umschalt+Rechts", new byte[] { BK_LT, B1, B2, B3, B5 }, new byte[] { VK_Shift, VK_Right });
-            Add("Strg+Rechts", new byte[] { BK_LT, B1, B2, B3, B5, B7, B8 }, new byte[] { VK_Shift, VK_Right });
+            Add("Strg+Rechts", new byte[] { BK_LT, B1, B2, B3, B5, B7, B8 }, new byte[] { VK_Strg, VK_Right });
 
             // Up
             Add("Oben", new byte[] { BK_UP }, new byte[] { VK_Up });
@@ -561,10 +561,11 @@ namespace Ralnetec.ZALBEVIO
         }
         /// <summary>
         /// Linear scan that returns the first shortcut with an equal hash, or null when none
-        /// matches.
+        /// matches. No key pressed (an empty hash) gives null, so the chordless entries never fire.
         /// </summary>
         protected DeviceKeyShortcut Find(byte[] hash)
         {
+            if (hash.Length == 0) return null;
             foreach (DeviceKeyShortcut sh in _shortcuts)
             {
                 if (Compare(sh.Hash, hash))

@@ -129,7 +129,7 @@ namespace Ralnetec.ZALBEVIO
 
 			HyperBrailleS104x60 = new DeviceTyp("HyperBrailleS104x60", DeviceSerie.HyperBrailleS, 1, CellTyp.D2, 52, 12, true, true, 0, false);
 
-			HyperFlat48x76 = new DeviceTyp("HyperFlat48x76", DeviceSerie.HyperFlat, 1, CellTyp.OneOne, 48, 76, true, true, 0, false);
+			HyperFlat48x76 = new DeviceTyp("HyperFlat48x76", DeviceSerie.Hyperflat, 1, CellTyp.OneOne, 48, 76, true, true, 0, false);
 
 			Virtual128x64 = new DeviceTyp("Virtual128x64", DeviceSerie.Virtual, 1, CellTyp.OneOne, 128, 64, true, true, 0, false);
 			Virtual120x100 = new DeviceTyp("Virtual120x100", DeviceSerie.Virtual, 2, CellTyp.OneOne, 120, 100, true, true, 0, false);

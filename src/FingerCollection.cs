@@ -33,6 +33,10 @@ namespace Ralnetec.ZALBEVIO
 		public float TranslateX = 0.0F;
 		public float TranslateY = 0.0F;
 
+		/// <summary>
+		/// Raised by Refresh when a finger's state or position changed.
+		/// </summary>
+		public event EventHandler Changed;
 
 
 		public FingerCollection(VirtualDeviceControl virtualDevice)
@@ -168,6 +172,7 @@ namespace Ralnetec.ZALBEVIO
 
 				Fingers_Changed(f);
 				Fingers_Changed_TCP(f);
+				if (Changed != null) Changed(this, EventArgs.Empty);
 			}
 		}
 

@@ -46,9 +46,9 @@ namespace Ralnetec.ZALBEVIO
 
 		private void FormOptions_Load(object sender, System.EventArgs e)
 		{
-			chkUseNotifyIcon.Checked = Config.UseNotifyIcon;
-			chkRunOnLogon.Checked = Config.RunOnLogon;
-			txtConfigDirectory.Text = Config.Directory;
+			chkUseNotifyIcon.Checked = ConfigOLD.UseNotifyIcon;
+			chkRunOnLogon.Checked = ConfigOLD.RunOnLogon;
+			txtConfigDirectory.Text = ConfigOLD.Directory;
 
 			// The control values are read from Config first. Every caption is then registered, and
 			// ChangeControls runs only after the last InitControl so it can switch them all at
@@ -71,10 +71,10 @@ namespace Ralnetec.ZALBEVIO
 		{
 			// Only these two settings are written. The directory box is read-only and never saved
 			// back.
-			Config.UseNotifyIcon = chkUseNotifyIcon.Checked;
-			Config.RunOnLogon = chkRunOnLogon.Checked;
+			ConfigOLD.UseNotifyIcon = chkUseNotifyIcon.Checked;
+			ConfigOLD.RunOnLogon = chkRunOnLogon.Checked;
 			// The form still closes after this because btnOk has DialogResult.OK.
-			Config.Save();
+			ConfigOLD.Save();
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -229,7 +229,7 @@ namespace Ralnetec.ZALBEVIO
 
 		private void btnShowConfigDirectory_Click(object sender, EventArgs e)
 		{
-			// Opens the directory shown in the box, which is the value Config.Directory held when
+			// Opens the directory shown in the box, which is the value ConfigOLD.Directory held when
 			// the form loaded.
 			Program.OpenDirectory(txtConfigDirectory.Text);
 		}

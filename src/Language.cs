@@ -83,6 +83,14 @@ namespace Ralnetec.ZALBEVIO
       get { return _current; }
       set { _current = value; }
       }
+    /// <summary>
+    /// True while German is the current language (the older two-language API).
+    /// </summary>
+    public static bool IsGerman
+      {
+      get { return _current == Languages.de; }
+      set { _current = value ? Languages.de : Languages.en; }
+      }
     #endregion
 
     #region InitControl("OK", "OK", "OK");
@@ -176,6 +184,13 @@ namespace Ralnetec.ZALBEVIO
     public static void InitControl(RadioButton ctl, string deText, string esText)
       {
       InternInitControl(ctl, ctl.Text, deText, esText);
+      }
+    /// <summary>
+    /// The older two-language form: Spanish shows the English text.
+    /// </summary>
+    public static void InitControl(Control ctl, string deText)
+      {
+      InternInitControl(ctl, ctl.Text, deText, ctl.Text);
       }
     /// <summary>
     /// Shared by all Control overloads. The three tables always receive the same key, so each table
@@ -443,6 +458,15 @@ namespace Ralnetec.ZALBEVIO
         return en;
       }
 
+    /// <summary> Format3 and Format1X under the names the config items call. </summary>
+    public static string Format(string en, string de, string es)
+      {
+      return Format3(en, de, es);
+      }
+    public static string Format(string format, params object[] args)
+      {
+      return Format1X(format, args);
+      }
     /// <summary> Nach der gewählten Kulture formatieren: Format1X("Format1X", arg0, arg1, ...) </summary>
     public static string Format1X(string format, params object[] args)
       {
@@ -527,4 +551,9 @@ namespace Ralnetec.ZALBEVIO
     #endregion
     }
 
+  
+  /// <summary>
+  /// The languages of the interface.
+  /// </summary>
+  public enum Languages { en, de, es }
   }

@@ -855,7 +855,7 @@ namespace Ralnetec.ZALBEVIO
 
             Program.MidiPlayer.Restart();
 
-            PinAreaMain pinArea = Program.VirtualDevice.PinAreaMain;
+            PinArea pinArea = Program.VirtualDevice.PinAreaMain;
 			int keyWidth = (int)this.cboKeyWidth.SelectedItem;
 			int halfkeyHeight = keyWidth;
 			int keySpace = (int)this.cboKeyboardSpace.SelectedItem;

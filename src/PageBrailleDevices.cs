@@ -148,7 +148,7 @@ namespace Ralnetec.ZALBEVIO
 			// Recalibrate and Touch Reset are shown only in debug mode and only for a HyperBraille
 			// virtual device.
 			bool isVisible = Debug.IsDebug & isHyperBraille;
-			Program.RefreshControl(cboRecalibrateValue, (object)isVisible);
+			cboRecalibrateValue.Enabled = isVisible;
 			Program.RefreshControl(btnRecalibrate, isVisible);
 			Program.RefreshControl(btnTouchReset, isVisible);
 			btnFingersReset.Enabled = true;

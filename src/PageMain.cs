@@ -112,6 +112,10 @@ namespace Ralnetec.ZALBEVIO
 			if (cboPWMValue.Visible != showPWMValue)
 				cboPWMValue.Visible = showPWMValue;
 
+			// The clock setting is restored from VirtualDeviceControl.dat.
+			if (chkShowDateTime.Checked != Program.VirtualDevice.ShowDateTime)
+				chkShowDateTime.Checked = Program.VirtualDevice.ShowDateTime;
+
 			DateTime now = DateTime.Now;
 			if (chkShowDateTime.Checked)
 			{

@@ -544,7 +544,7 @@ namespace Ralnetec.ZALBEVIO
          // 
          this.txtNumCells.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
          this.txtNumCells.Location = new System.Drawing.Point(278, 266);
-         this.txtNumCells.MaxLength = 2;
+         this.txtNumCells.MaxLength = 3;
          this.txtNumCells.Name = "txtNumCells";
          this.txtNumCells.Size = new System.Drawing.Size(75, 20);
          this.txtNumCells.TabIndex = 206;

@@ -224,7 +224,7 @@ namespace Ralnetec.ZALBEVIO {
             ofd.RestoreDirectory  = true;
             ofd.Multiselect       = true;
             ofd.Title             = Language.Format3("Select a picture or pdf" , "Foto oder PDF auswählen", "Seleccionar foto o PDF");
-            ofd.Filter            = string.Format("{0} (*.PDF;*.JPG;*.PNG;*.BMP;*.GIF;)|*.PDF;*.JPG;*.PNG;*.BMP;*.GIF", Language.Format3("File", "Datei", "Archivo"));
+            ofd.Filter            = string.Format("{0} (*.PDF;*.JPG;*.PNG;*.BMP;*.GIF;)|*.PDF;*.JPG;*.PNG;*.BMP;*.GIF;*.pdf;*.jpg;*.png;*.bmp;*.gif", Language.Format3("File", "Datei", "Archivo"));
             if (ofd.ShowDialog() == DialogResult.OK) {
                 foreach (string fileName in ofd.FileNames) {
                     sdC.Add(fileName);
@@ -260,6 +260,9 @@ namespace Ralnetec.ZALBEVIO {
         }
 
         private void btnAddDocument_Click(object sender, EventArgs e) {
+            // The button does what "Add document..." on the root node does.
+            if (tvDocuments.Nodes.Count == 0) FillTreeView();
+            MenuItem_Click_DocumentAdd(tvDocuments.Nodes[0]);
         }
 
         private void btnRefresh_Click(object sender, EventArgs e) {

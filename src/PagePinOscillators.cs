@@ -119,6 +119,7 @@ namespace Ralnetec.ZALBEVIO
         {
             // The checkbox is refreshed only while the page is shown.
             if (!Visible) return;
+            if (_osc == null) return;
             Program.RefreshControl(chkEnabled, _osc.Enabled);
         }
         private void RefreshRadioButtons()
@@ -138,7 +139,7 @@ namespace Ralnetec.ZALBEVIO
                     c = SystemColors.GrayText;
                 }
                 // The text shows the number of pins connected to the oscillator.
-                string s = string.Format("Osc {0} ({1})", i, _osc.PinList[i].Count);
+                string s = string.Format("Osc {0} ({1})", i + 1, _osc.PinList[i].Count);
                 if (opt.ForeColor != c) opt.ForeColor = c;
                 if (opt.Text != s) opt.Text = s;
             }
@@ -287,6 +288,8 @@ namespace Ralnetec.ZALBEVIO
         }
         private void RefreshHertzText()
         {
+            if (_osc == null)
+                return;
             double mls;
             // The period is in ms. Without a second time, the first time is used for both phases.
             // For example, 100 on and 400 off gives 500 ms, which is 2 Hz. A single 250 also gives

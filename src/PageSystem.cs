@@ -107,9 +107,9 @@ namespace Ralnetec.ZALBEVIO
 					// 0x00CF0000.
 					view.UpdateCell(row.Cells[5], string.Format("0x{0:X8}", window.Style));
 					view.UpdateCell(row.Cells[6], string.Format("0x{0:X8}", window.ExStyle));
-					view.UpdateCell(row.Cells[7], string.Format("0x{0:X8}", window.Handle));
+					view.UpdateCell(row.Cells[7], string.Format("0x{0:X8}", window.Handle.ToInt64()));
 					view.UpdateCell(row.Cells[8], window.WS_EX_APPWINDOW);
-					view.UpdateCell(row.Cells[9], string.Format("0x{0:X8}", window.Parent));
+					view.UpdateCell(row.Cells[9], string.Format("0x{0:X8}", window.Parent.ToInt64()));
 					view.UpdateCell(row.Cells[10], window.Rect.ToString());
 				}
 

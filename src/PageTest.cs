@@ -19,16 +19,16 @@ namespace Ralnetec.ZALBEVIO
             if (Program.IsVisualStudio())
                 return;
 
-            Language.InitControl(this.btnAllOn, "Alle AN");
-            Language.InitControl(this.btnAllOff, "Alle AUS");
-            Language.InitControl(this.chkShowDateTime, "Uhrzeit anzeigen");
+            Language.InitControl(this.btnAllOn, "Alle AN", "Encender");
+            Language.InitControl(this.btnAllOff, "Alle AUS", "Apagar");
+            Language.InitControl(this.chkShowDateTime, "Uhrzeit anzeigen", "Mostrar hora");
 
-            Language.InitControl(this.gbPinPlayer, "Pin-Abspieler:");
-            Language.InitControl(this.chkPinPlayerEnabled, "Abspielen");
-            Language.InitControl(this.chkPinPlayerBeep, "Ton abspielen (Beep)");
-            Language.InitControl(this.btnPinPlayerTrigger, "Nächster");
-            Language.InitControl(this.lblPinPlayerInterval, "Zeit:");
-            Language.InitControl(this.lblPWMValue, "PWM-Wert:");
+            Language.InitControl(this.gbPinPlayer, "Pin-Abspieler:", "Pin-jugador:");
+            Language.InitControl(this.chkPinPlayerEnabled, "Abspielen", "Reproducir ");
+            Language.InitControl(this.chkPinPlayerBeep, "Ton abspielen (Beep)", "Reproducir sonido (pitido)");
+            Language.InitControl(this.btnPinPlayerTrigger, "Nächster", "Próximo,");
+            Language.InitControl(this.lblPinPlayerInterval, "Zeit:", "Tiempo:");
+            Language.InitControl(this.lblPWMValue, "PWM-Wert:", "Valor PWM");
 
             // The item order must match the numeric values of PinPlayerMode, because the selected
             // index is cast to and from that enum.
@@ -37,10 +37,10 @@ namespace Ralnetec.ZALBEVIO
             this.cboPinPlayerMode.Items.Add("Down");
             this.cboPinPlayerMode.Items.Add("UpDown");
             this.cboPinPlayerMode.Items.Add("Random");
-            Language.InitControl(this.cboPinPlayerMode.Items, 0, "Vorwärts");
-            Language.InitControl(this.cboPinPlayerMode.Items, 1, "Rückwärts");
-            Language.InitControl(this.cboPinPlayerMode.Items, 2, "Vor-Zurück");
-            Language.InitControl(this.cboPinPlayerMode.Items, 3, "Zufall");
+            Language.InitControl(this.cboPinPlayerMode.Items, 0, "Vorwärts", "Adelante");
+            Language.InitControl(this.cboPinPlayerMode.Items, 1, "Rückwärts", "Atrás");
+            Language.InitControl(this.cboPinPlayerMode.Items, 2, "Vor-Zurück", "De ida y vuelta");
+            Language.InitControl(this.cboPinPlayerMode.Items, 3, "Zufall", "Casual");
 
             this.chkShowDateTime.Checked = ConfigOLD.ShowDateTime;
 

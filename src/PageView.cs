@@ -119,6 +119,7 @@ namespace Ralnetec.ZALBEVIO
 
         private void chkUseViewPositionSeparately_CheckedChanged(object sender, System.EventArgs e)
         {
+            Program.VirtualDevice.UseViewPositionSeparately = chkUseViewPositionSeparately.Checked;
             if (chkUseViewPositionSeparately.Checked == true)
             {
                 gbViewPosition.Enabled = true;
@@ -156,11 +157,13 @@ namespace Ralnetec.ZALBEVIO
             else if (sender == cboColorText) Program.VirtualDevice.ColorText = cboColorText.SelectedItem;
             else if (sender == cboColorTouch) Program.VirtualDevice.ColorTouch = cboColorTouch.SelectedItem;
             else System.Diagnostics.Debugger.Break();
+            Program.VirtualDevice.Invalidate();
         }
 
         private void sldTextAlpha_ValueChanged(object sender, System.EventArgs e)
         {
             Program.VirtualDevice.TextAlpha = sldTextAlpha.Value;
+            Program.VirtualDevice.Invalidate();
         }
 
         private void chkShowMouseOverKeyText_CheckedChanged(object sender, System.EventArgs e)

@@ -236,6 +236,27 @@ namespace Ralnetec.ZALBEVIO
 			if (y > 255) return;
 
 			byte pv = BrailleCharacter.GetPinValue(Program.BrailleEncoding, c);
+			DrawBrailleChar(x, y, pv);
+		}
+
+		/// <summary>
+		/// Draws cell i of the top row from a dot pattern (no table): bit n is dot n + 1.
+		/// </summary>
+		public void DrawBrailleChar(int i, byte pv)
+		{
+			DrawBrailleChar(i * 2, 0, pv);
+		}
+
+		/// <summary>
+		/// Draws a dot pattern (no table): bit n is dot n + 1.
+		/// </summary>
+		public void DrawBrailleChar(int x, int y, byte pv)
+		{
+			if (x < 0) return;
+			if (y < 0) return;
+			if (x > 255) return;
+			if (y > 255) return;
+
 			// Bits 0 to 2 are the left column top to bottom, bits 3 to 5 the right column, and
 			// bits 6 and 7 the bottom row, left then right.
 			this[x, y] = ((pv & 0x01) != 0);
@@ -344,10 +365,9 @@ namespace Ralnetec.ZALBEVIO
 						sb.Append('.');
 					}
 				}
-				sb.AppendLine();
+				sb.Append("\r\n");
 			}
-			// Removes the final line break; AppendLine adds two characters, carriage return and
-			// line feed.
+			// Removes the final line break, carriage return and line feed.
 			if (sb.Length != 0) sb.Length -= 2;
 			return sb.ToString();
 		}

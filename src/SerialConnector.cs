@@ -249,7 +249,7 @@ namespace Ralnetec.ZALBEVIO
 			// > Receive length
 			byte hi = (byte)this.ReadByte();
 			byte lo = (byte)this.ReadByte();
-			int length = ((hi >> 8) | lo);
+			int length = ((hi << 8) | lo);
 
 			// > Build identifier string and subtract cell count from length
 			char id0 = (char)this.ReadByte();

@@ -174,7 +174,7 @@ namespace Ralnetec.ZALBEVIO
                     device.Reconnect = reader.ReadBoolean();
                     device.OffsetX = (int)reader.ReadByte();
                     device.OffsetY = (int)reader.ReadByte();
-                    device.BatteryMaximum = (double)reader.ReadSingle();
+                    device.BatteryMaximum = (float)reader.ReadSingle();
                     device.Unused = reader.ReadBoolean();
                     device.ConnectionType = (ConnectionType)reader.ReadByte();
                     device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -221,7 +221,7 @@ namespace Ralnetec.ZALBEVIO
                     device.Reconnect = reader.ReadBoolean();
                     device.OffsetX = (int)reader.ReadByte();
                     device.OffsetY = (int)reader.ReadByte();
-                    device.BatteryMaximum = (double)reader.ReadSingle();
+                    device.BatteryMaximum = (float)reader.ReadSingle();
                     device.Unused = reader.ReadBoolean();
                     device.ConnectionType = (ConnectionType)reader.ReadByte();
                     device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -277,7 +277,7 @@ namespace Ralnetec.ZALBEVIO
                     if (version >= 4) device.Reconnect = reader.ReadBoolean();
                     if (version >= 5) device.OffsetX = (int)reader.ReadByte();
                     if (version >= 6) device.OffsetY = (int)reader.ReadByte();
-                    if (version >= 7) device.BatteryMaximum = (double)reader.ReadSingle();
+                    if (version >= 7) device.BatteryMaximum = (float)reader.ReadSingle();
                     if (version >= 8) device.Unused = reader.ReadBoolean();
                     if (version >= 9) device.ConnectionType = (ConnectionType)reader.ReadByte();
                     if (version >= 10) device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -1198,7 +1198,7 @@ namespace Ralnetec.ZALBEVIO
                             {
                                 for (int x = 0; x < w; x++)
                                 {
-                                    b = s.ReadByte();
+                                    b = (byte)s.ReadByte();
                                     if (b != 0)
                                     {
                                         pins[x, y] = true;
@@ -1441,6 +1441,66 @@ namespace Ralnetec.ZALBEVIO
                 writer.Write((double)s.PitchEN);
                 writer.Write((double)s.PitchDE);
                 writer.Write((double)s.PitchES);
+            }
+
+            fs.Close();
+        }
+
+        /// <summary>
+        /// The whole table is stored, so a file that loads replaces the defaults the collection
+        /// would build. Device keys come back in their sorted (Hash) order. A failure part way
+        /// leaves the shortcuts read so far; the caller's Create clears them.
+        /// </summary>
+        public bool LoadShortcuts(DeviceKeyShortcutCollection shortcuts)
+        {
+            bool b = false;
+            if (!File.Exists(FileNameShortcuts)) return b;
+
+            FileStream fs = null;
+            try
+            {
+                fs = new FileStream(FileNameShortcuts, FileMode.Open);
+                BinaryReader r = new BinaryReader(fs, System.Text.Encoding.UTF8);
+
+                shortcuts.Active = r.ReadBoolean();
+                int count = r.ReadInt32();
+                for (int i = 0; i < count; i++)
+                {
+                    string name = r.ReadString();
+                    bool active = r.ReadBoolean();
+                    byte[] deviceKeys = r.ReadBytes(r.ReadByte());
+                    byte[] virtualKeys = r.ReadBytes(r.ReadByte());
+                    DeviceKeyShortcut shortcut = new DeviceKeyShortcut(shortcuts, name, deviceKeys, virtualKeys);
+                    shortcut.Active = active;
+                    shortcuts.Add(shortcut);
+                }
+                b = true;
+            }
+            catch (Exception ex) { Debug.Print("Load Shortcuts: {0}", ex.Message); }
+            finally
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+            }
+            return b;
+        }
+
+        public void SaveShortcuts(DeviceKeyShortcutCollection shortcuts)
+        {
+            FileStream fs = new FileStream(FileNameShortcuts, FileMode.Create);
+            BinaryWriter writer = new BinaryWriter(fs, System.Text.Encoding.UTF8);
+            writer.Write(shortcuts.Active);
+            writer.Write(shortcuts.Count);
+            foreach (DeviceKeyShortcut shortcut in shortcuts)
+            {
+                writer.Write(shortcut.Name);
+                writer.Write(shortcut.Active);
+                writer.Write((byte)shortcut.DeviceKeys.Length);
+                writer.Write(shortcut.DeviceKeys);
+                writer.Write((byte)shortcut.VirtualKeys.Length);
+                writer.Write(shortcut.VirtualKeys);
             }
 
             fs.Close();

@@ -1,4 +1,3 @@
-using Ralnetec.Windows;
 using System;
 using System.IO.Ports;
 
@@ -8,7 +7,7 @@ namespace Ralnetec.ZALBEVIO
     {
         #region Fields
 
-        protected Device _device;
+        protected VirtualDeviceControl _device;
         protected SerialPort _com;
         protected int _cells;
         protected Exception _lastError;
@@ -22,7 +21,7 @@ namespace Ralnetec.ZALBEVIO
 
         #region Constructor / Dispose
 
-        public VCPPort(Device device)
+        public VCPPort(VirtualDeviceControl device)
         {
             _device = device;
             _cells = 40;
@@ -35,11 +34,11 @@ namespace Ralnetec.ZALBEVIO
 
             // The port is opened at construction only when a name is configured and the listener
             // is set to start.
-            string s = Config.VCPPortName;
+            string s = ConfigOLD.VCPPortName;
             if (s != null)
             {
-                _com.PortName = Config.VCPPortName;
-                if (Config.VCPStartListener)
+                _com.PortName = ConfigOLD.VCPPortName;
+                if (ConfigOLD.VCPStartListener)
                 {
                     Open(s);
                 }
@@ -163,7 +162,7 @@ namespace Ralnetec.ZALBEVIO
                         // longer than the display is passed through unchecked.
                         for (int i = 0; i < data.Length; i++)
                         {
-                            _device.Pins.DrawBrailleChar(i, data[i]);
+                            _device.PinArray.DrawBrailleChar(i, data[i]);
                         }
                         // Flush runs once after all cells are drawn, not per cell.
                         _device.Flush();

@@ -74,7 +74,9 @@ namespace Ralnetec.ZALBEVIO.NVDA
             }
             // A running nvda.exe outside the installed path is taken as the portable copy,
             // replacing PortableExe.
-            string fnn = ProcessInfo.GetFullFileName("nvda.exe");
+            // Where the process list cannot be read, NVDA counts as not running.
+            string fnn = null;
+            try { fnn = ProcessInfo.GetFullFileName("nvda.exe"); } catch (Exception ex) { Debug.Print(ex.Message); }
             if (fnn == null)
             {
                 IsRunning = false;
@@ -135,13 +137,14 @@ namespace Ralnetec.ZALBEVIO.NVDA
             InputInjector.KeyUp(Keys.Insert);
         }
         /// <summary>
-        /// Update mode opens an existing archive or creates one. An existing package gets another
-        /// entry of the same name next to the old one rather than a replacement.
+        /// An existing package is deleted first, so Update mode creates a new archive and the
+        /// entries are not added a second time.
         /// </summary>
         public static void CreateAddOn(string fileName, string lastTestedNVDAVersion, int numCells)
         {
             byte[] manifest = CreateManifestIni(numCells, lastTestedNVDAVersion);
             byte[] zalbevio = CreateScript(numCells);
+            File.Delete(fileName);
             using (ZipArchive arch = ZipFile.Open(fileName, ZipArchiveMode.Update))
             {
                 // manifest.ini
@@ -181,7 +184,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
         }
         private static byte[] CreateScript(int numCells)
         {
-            Assembly ass = Assembly.GetEntryAssembly();
+            Assembly ass = typeof(NVDAApllication).Assembly;
             Stream stream = null;
             string[] names = ass.GetManifestResourceNames();
             foreach (string name in names)

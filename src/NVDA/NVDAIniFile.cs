@@ -11,8 +11,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
         public NVDAIniFileSection Section;
         public NVDAIniFile(string fileName)
         {
-            // The path argument is ignored; this fixed path is always used.
-            FileName = @"S:\NVDA\Portable Version 2018.3.2\userConfig\nvda.ini";
+            FileName = fileName;
             Section = new NVDAIniFileSection(-1, "");
         }
         /// <summary>

@@ -20,7 +20,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
         {
         }
         //---------------------------------------------------------------------
-        public void Scan(byte[,] red, byte[,] green, byte[,] blue, int width, int height)
+        public string Scan(byte[,] red, byte[,] green, byte[,] blue, int width, int height)
         {
             Debugger.Break();
             BitmapPixelFormat bitmapFormat = BitmapPixelFormat.Bgra8; // default since it's the most widely supported on Windows platform
@@ -53,6 +53,15 @@ namespace Ralnetec.ZALBEVIO.Ocr
             }
             reference.Dispose();
             buffer.Dispose();
+
+            // The recognised text, all lines in one string.
+            OcrEngine engine = OcrEngine.TryCreateFromUserProfileLanguages();
+            IAsyncOperation<OcrResult> recognize = engine.RecognizeAsync(bitmap);
+            while (recognize.Status == AsyncStatus.Started)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+            return recognize.GetResults().Text;
         }
         //---------------------------------------------------------------------
         public SoftwareBitmap Convert(Bitmap bmp)
@@ -86,9 +95,10 @@ namespace Ralnetec.ZALBEVIO.Ocr
                     nj = y * data.Stride;
                     for (int x = 0; x < width; x++)
                     {
-                        byte red = Marshal.ReadByte(byteBuffer, nj++);
-                        byte green = Marshal.ReadByte(byteBuffer, nj++);
+                        // GDI+ stores a 24-bit pixel as B, G, R.
                         byte blue = Marshal.ReadByte(byteBuffer, nj++);
+                        byte green = Marshal.ReadByte(byteBuffer, nj++);
+                        byte red = Marshal.ReadByte(byteBuffer, nj++);
 
                         Byte alpha = 0xff;
                         // Alpha is forced to 0xFF, so premultiplied values equal the stored
@@ -197,6 +207,8 @@ namespace Ralnetec.ZALBEVIO.Ocr
                 {
                     System.Threading.Thread.Sleep(5);
                 }
+                // Rendering leaves the position at the end; the bitmap is read from the start.
+                outStream.Seek(0);
                 Stream netstream = outStream.AsStreamForRead();
                 Bitmap bmp = new Bitmap(netstream);
                 netstream.Dispose();

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace Ralnetec.ZALBEVIO.PinControls
 {
+	public delegate void TouchEventHandler(object sender, TouchEventArgs e);
+
 	public class TouchEventArgs
 	{
 		public TouchEventArgs() {}

@@ -26,6 +26,7 @@ namespace Ralnetec.ZALBEVIO.UIA
         {
             _scanner = scanner;
             _thread = new ActionThread(Thread_Event, "UIA Automation BrailleText Scanner");
+            _thread.Start();
         }
 
         /// <summary>

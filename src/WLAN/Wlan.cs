@@ -78,7 +78,7 @@ namespace Ralnetec.ZALBEVIO.WLAN
             else if (this.Frequency == 58320) Channel = 1;
             else if (this.Frequency == 60480) Channel = 2;
             else if (this.Frequency == 62640) Channel = 3;
-            else if (this.Frequency == 65880) Channel = 4;
+            else if (this.Frequency == 64800) Channel = 4;
             else Channel = 0;
         }
 

@@ -5,7 +5,7 @@ namespace Ralnetec.ZALBEVIO
     /// <summary>
     /// Local binds to the local machine only, Any to every interface.
     /// </summary>
-    public enum TcpIpListenerTyp
+    public enum TcpIpListenerType
     {
         Local,
         Any,

@@ -1,0 +1,13 @@
+namespace Ralnetec.ZALBEVIO
+{
+    /// <summary>
+    /// The colour channel a filter or colour strip works on.
+    /// </summary>
+    public enum ColorType
+    {
+        Gray,
+        Red,
+        Green,
+        Blue
+    }
+}

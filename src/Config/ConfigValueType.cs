@@ -1,0 +1,10 @@
+namespace Ralnetec.ZALBEVIO.Config
+{
+    public enum ConfigValueType
+    {
+        Bool,
+        Int,
+        Button,
+        Filter
+    }
+}

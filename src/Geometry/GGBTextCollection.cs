@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+namespace Ralnetec.ZALBEVIO.Geometry
+{
+    public class GGBTextCollection : List<GGBText> { }
+}

@@ -1,0 +1,13 @@
+namespace Ralnetec.ZALBEVIO
+{
+	/// <summary>
+	/// Who asks to speak; SpeakerCollection.GetSpeakerBySource picks the speaker by it.
+	/// </summary>
+	public enum SpeakerSource
+	{
+		UIA,
+		Device,
+		ZALBEVIO,
+		Config
+	}
+}
