@@ -576,7 +576,7 @@ namespace Ralnetec.ZALBEVIO
          imgPortableExe.Name = "imgPortableExe";
          imgPortableExe.Size = new System.Drawing.Size(20, 20);
          imgPortableExe.TabIndex = 23;
-         imgPortableExe.Text = null;
+         imgPortableExe.Text = "";
          // 
          // imgInstalledExe
          // 
@@ -586,7 +586,7 @@ namespace Ralnetec.ZALBEVIO
          imgInstalledExe.Name = "imgInstalledExe";
          imgInstalledExe.Size = new System.Drawing.Size(20, 20);
          imgInstalledExe.TabIndex = 12;
-         imgInstalledExe.Text = null;
+         imgInstalledExe.Text = "";
          // 
          // PageNVDA
          // 

@@ -268,14 +268,17 @@ namespace Ralnetec.ZALBEVIO
 			if (chk.Checked != value) chk.Checked = value;
 		}
 
+		/// <summary>
+		/// A null text is written as "", which Windows makes of it and Mono keeps as null.
+		/// </summary>
 		public static void RefreshControl(TextBox txt, string value)
 		{
-			if (txt.Text != value) txt.Text = value;
+			if (txt.Text != (value ?? "")) txt.Text = value ?? "";
 		}
 
 		public static void RefreshControl(Label lbl, string value)
 		{
-			if (lbl.Text != value) lbl.Text = value;
+			if (lbl.Text != (value ?? "")) lbl.Text = value ?? "";
 		}
 
 		public static void RefreshControl(Button btn, bool enabled)

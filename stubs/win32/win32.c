@@ -22,7 +22,7 @@ typedef uint16_t WCHAR;
 #define INVALID_HANDLE_VALUE ((HANDLE)(intptr_t)-1)
 #define ERROR_FILE_NOT_FOUND 2
 #define ERROR_INVALID_HANDLE 6
-#define ERROR_NOT_SUPPORTED 50
+#define ERROR_NOT_FOUND 1168
 #define ERROR_NO_MORE_ITEMS 259
 #define ERROR_DEVICE_NOT_CONNECTED 1167
 #define ERROR_SERVICE_NOT_ACTIVE 1062
@@ -213,7 +213,7 @@ int BluetoothRegisterForAuthenticationEx(void *info, HANDLE *handle, void *callb
     return ERROR_DEVICE_NOT_CONNECTED;
 }
 int BluetoothSendAuthenticationResponseEx(HANDLE radio, void *response) { return ERROR_DEVICE_NOT_CONNECTED; }
-int BluetoothRemoveDevice(int64_t *address) { return ERROR_NOT_SUPPORTED; }
+int BluetoothRemoveDevice(int64_t *address) { return ERROR_NOT_FOUND; }
 
 /* ---- user32: a desktop with no Windows windows -------------------------------------------- */
 
@@ -299,8 +299,6 @@ BOOL InjectTouchInput(uint32_t count, const unsigned char *contacts)
 }
 
 /* ---- wlanapi: the WLAN service runs, but there is no wireless adapter --------------------- */
-
-#define ERROR_NOT_FOUND 1168
 
 int WlanOpenHandle(uint32_t clientVersion, void *reserved, uint32_t *negotiatedVersion, HANDLE *client)
 {
