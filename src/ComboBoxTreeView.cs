@@ -539,6 +539,14 @@ namespace Ralnetec.ZALBEVIO {
             // Text
             TextRenderer.DrawText(g, s, this.Font, new Rectangle(0,0, Width, 21), this.ForeColor, TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
          }
+         else
+         {
+            // Without visual styles (Mono) the same parts are drawn with ControlPaint.
+            ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, Width, 21), Border3DStyle.Sunken);
+            ControlPaint.DrawComboButton(g, new Rectangle(Width - 18, 2, 16, 17), ButtonState.Normal);
+            string s = tv.SelectedNode != null ? tv.SelectedNode.Text : null;
+            TextRenderer.DrawText(g, s, this.Font, new Rectangle(2, 0, Width - 20, 21), this.ForeColor, TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter);
+         }
 
          if (this.Focused)
          {
