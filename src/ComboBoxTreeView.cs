@@ -101,6 +101,9 @@ namespace Ralnetec.ZALBEVIO {
 
          // add the tv as a host to the dropdown object.
          ToolStripControlHost host = new ToolStripControlHost(tv);
+         // Mono gives the hosted tree the drop-down's larger font when it opens but keeps the node
+         // widths measured in the old one, so the group names wrap: keep the tree's font.
+         host.Font = tv.Font;
          dropDown.Items.Add(host);
       }
 

@@ -88,6 +88,16 @@ namespace Ralnetec.ZALBEVIO
 				CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
+		/// <summary>
+		/// Mono leaves a clicked check box in edit mode without marking it dirty.
+		/// </summary>
+		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellContentClick(e);
+			if (IsCurrentCellInEditMode && CurrentCell != null && Equals(CurrentCell.OwningColumn.Tag, true))
+				CommitEdit(DataGridViewDataErrorContexts.Commit);
+		}
+
 		protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
 		{
 			base.OnColumnHeaderMouseClick(e);

@@ -104,6 +104,9 @@ namespace Ralnetec.ZALBEVIO
 		private void AddPage(Control page, string enText, string deText, string esText)
 		{
 			TabPage tp = new TabPage(enText);
+			// Mono sizes a new tab page only when it is shown: the page's anchored controls keep their
+			// widths when it starts at the size it will have.
+			tp.Size = tc.DisplayRectangle.Size;
 			page.Dock = DockStyle.Fill;
 			tp.Controls.Add(page);
 			tc.TabPages.Add(tp);
@@ -118,6 +121,7 @@ namespace Ralnetec.ZALBEVIO
 			if (device1.TcpIpListener.StartListener)
 				device1.TcpIpListener.Start();
 			Program.Settings.LoadPinOscillators(device1.PinOscillators);
+			pagePinOscillators.PinOscillator = device1.PinOscillators;
 			Program.Settings.LoadPinMovies(device1.PinPlayer.Sizes);
 			Program.SwitchNotifyIcon(Program.UseNotifyIcon);
 			Language.ChangeControls();

@@ -968,6 +968,7 @@ namespace Ralnetec.ZALBEVIO
 				deltaYStep2 = deltaYStep2 + deltaY;
 			}
 
+			Program.VirtualDevice.PinControls.Draw();
 			Program.VirtualDevice.Flush();
 		}
 

@@ -94,6 +94,8 @@ namespace Ralnetec.ZALBEVIO
 
 		private void PageTest_Load(object sender, EventArgs e)
 		{
+			// Mono gives a multiline text box back its designed height when its handle is made.
+			txtText.Height = btnAllOn.Top - 6 - txtText.Top;
 		}
 
 		public void Timer_Tick()

@@ -157,7 +157,9 @@ namespace Ralnetec.ZALBEVIO
                 if (_osc != null)
                 {
                     chkEnabled.Checked = _osc.Enabled;
-                    opt_00.Checked = true;
+                    // An already checked first button raises no CheckedChanged, so its oscillator is
+                    // loaded directly (the setter runs again once the settings are loaded).
+                    if (opt_00.Checked) opt_CheckedChanged(opt_00, EventArgs.Empty); else opt_00.Checked = true;
                     // This enables the second box to match the checkbox. It also writes the
                     // checkbox state into Use2ndTime of the current index and resets _osc.
                     chkUse2ndTime_CheckedChanged(null, null);

@@ -326,7 +326,8 @@ namespace Ralnetec.ZALBEVIO
 
     private void cboRefreshInterval_SelectedIndexChanged(object sender, EventArgs e)
     {
-
+      // Mono raises no TextChanged when the selection of a drop-down list changes.
+      cboRefreshInterval_TextChanged(sender, e);
     }
 
     private void cboRefreshInterval_SelectedValueChanged(object sender, EventArgs e)

@@ -120,6 +120,8 @@ namespace Ralnetec.ZALBEVIO
                     cboListenerType.Enabled = false;
                     txtListenerPort.Enabled = false;
                 }
+                // The port is loaded after the page is built; show the one in use.
+                txtListenerPort.Text = Program.VirtualDevice.TcpIpListener.ListenerPort.ToString();
 
                 _status = status;
             }

@@ -85,6 +85,10 @@ namespace Ralnetec.ZALBEVIO
             // The slider range is 0 to 255, so a TextAlpha outside it throws here; assigning
             // raises ValueChanged, which writes the same value back to the device.
             if (sldTextAlpha.Value != Program.VirtualDevice.TextAlpha) sldTextAlpha.Value = Program.VirtualDevice.TextAlpha;
+            // Positions, as restored from VirtualDeviceControl.dat after the page was made.
+            if (chkUseViewPositionSeparately.Checked != Program.VirtualDevice.UseViewPositionSeparately) chkUseViewPositionSeparately.Checked = Program.VirtualDevice.UseViewPositionSeparately;
+            gbWorkingPosition.Value = Program.VirtualDevice.WorkingPosition;
+            gbViewPosition.Value = Program.VirtualDevice.ViewPosition;
 
         }
 

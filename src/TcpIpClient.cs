@@ -69,6 +69,9 @@ namespace Ralnetec.ZALBEVIO
             _endPoint = tcp.Client.RemoteEndPoint.ToString();
             _isConnected = true;
             LastContact = DateTime.Now;
+            // The device sets the relation on a model change; a new client takes the one of the current model.
+            DeviceSerie serie = listener.Device.DeviceSerie;
+            NVDAGestureRelation = serie == DeviceSerie.BD || serie == DeviceSerie.II ? NVDAGestureRelationCollection.WithoutBrailleKeys : NVDAGestureRelationCollection.WithBrailleKeys;
         }
 
         #endregion

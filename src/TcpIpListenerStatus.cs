@@ -7,7 +7,8 @@ namespace Ralnetec.ZALBEVIO
     /// </summary>
     public enum TcpIpListenerStatus
     {
-        Stopped,
+        // Starts at 1: a page's status field (0 before its first tick) then differs, so the state is shown.
+        Stopped = 1,
         Starting,
         Running,
         Stopping,

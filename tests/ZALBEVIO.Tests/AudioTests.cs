@@ -84,6 +84,11 @@ namespace Ralnetec.ZALBEVIO.Tests
 
 				string drawn = string.Join("|", Program.VirtualDevice.PinControls.Cast<PinControl>().Take(7));
 				Assert.Equal(keys, drawn);
+				// The keys are drawn on the pins: the first key's corners are raised, its inside is not.
+				PinControl first = Program.VirtualDevice.PinControls[0];
+				PinArea pins = Program.VirtualDevice.PinAreaMain;
+				Assert.True(pins[first.Left, first.Top] && pins[first.Left + first.Width - 1, first.Top + first.Height - 1]);
+				Assert.False(pins[first.Left + 1, first.Top + 1]);
 			}
 		}
 

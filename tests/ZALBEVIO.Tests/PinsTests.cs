@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Ralnetec.ZALBEVIO.PinOscillator;
 using Xunit;
 
@@ -172,6 +173,23 @@ namespace Ralnetec.ZALBEVIO.Tests
                 osc.Active[0] = false;
                 osc.ConnectPin(0, 7, 3, false);
             }
+        }
+
+        [Fact]
+        public void PageShowsTheOscillatorLoadedAfterItWasSet()
+        {
+            TestApp.Start();
+            PinOscillators osc = new PinOscillators(null);
+            PagePinOscillators page = new PagePinOscillators();
+            page.PinOscillator = osc;
+            // as Settings.LoadPinOscillators fills it after the page was given the oscillators
+            osc.ConnectPin(0, 3, 2, true);
+            osc.Milliseconds0[0] = 250;
+
+            page.PinOscillator = osc;
+
+            Assert.True(((CheckBox)page.Controls.Find("chk_03_02", true)[0]).Checked);
+            Assert.Equal("250", page.Controls.Find("cboMilliseconds0", true)[0].Text);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -123,6 +124,21 @@ namespace Ralnetec.ZALBEVIO.Tests
 				if (!exited) p.Kill();
 				Assert.True(exited);
 			}
+		}
+
+		[Fact]
+		public void RefreshIntervalListOffersThePresetsAndAChoiceSetsTheTimer()
+		{
+			FormMain form = TestApp.Start();
+			form.tmrRefresh.Interval = 200;
+			ComboBox cbo = (ComboBox)form.pageSettings.Controls["cboRefreshInterval"];
+			typeof(PageSettings).GetMethod("PageTest_Load", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(form.pageSettings, new object[] { null, EventArgs.Empty });
+			Assert.Equal(new object[] { 10, 20, 50, 100, 200, 500, 1000, 2000, 5000 }, cbo.Items.Cast<object>());
+			Assert.Equal(200, cbo.SelectedItem);
+
+			cbo.SelectedItem = 1000;
+			Assert.Equal(1000, form.tmrRefresh.Interval);
 		}
 
 		[Fact]

@@ -164,7 +164,7 @@ namespace Ralnetec.ZALBEVIO.Tests
 		}
 
 		/// <summary>
-		/// The config menu key switches the device keys into the menu: right enters Favorites, down
+		/// The config menu key (LGesture) switches the device keys into the menu: right enters Favorites, down
 		/// moves to its second value (edge detection), select toggles it.
 		/// </summary>
 		[Fact]
@@ -176,7 +176,7 @@ namespace Ralnetec.ZALBEVIO.Tests
 			sc.Mode = ScreenCaptureMode.Threshold;
 			// The capture loop takes up the device's key events within 200 ms.
 			Thread.Sleep(500);
-			ShortcutAction.ConfigMenu.Action();
+			Press(keys.LGesture);
 			try
 			{
 				Assert.True(sc.ConfigMenuMode);
@@ -191,7 +191,7 @@ namespace Ralnetec.ZALBEVIO.Tests
 			}
 			finally
 			{
-				ShortcutAction.ConfigMenu.Action();
+				Press(keys.LGesture);
 				sc.Mode = ScreenCaptureMode.Threshold;
 			}
 			Assert.False(sc.ConfigMenuMode);

@@ -90,6 +90,28 @@ namespace Ralnetec.ZALBEVIO.Tests
             }
         }
 
+        /// <summary>
+        /// A client that connects after the model was set gets the model's gesture relation too.
+        /// </summary>
+        [Fact]
+        public void NvdaClientGetsTheGestureOfAReleasedChord()
+        {
+            int port = Listen();
+            VirtualDeviceControl device = Program.VirtualDevice;
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            {
+                NetworkStream stream = client.GetStream();
+                stream.ReadTimeout = 5000;
+                Read(stream, 20);
+                byte[] frame = Frame(10, new byte[] { 2 });
+                stream.Write(frame, 0, frame.Length);
+                WaitFor(() => device.TcpIpListener.Clients.Cast<TcpIpClient>().Any(c => c.Identifier == TcpIpClientRouteIdentifier.NVDA));
+                device.Keys.LUp.IsPressed = true;
+                device.Keys.LUp.IsPressed = false;
+                Assert.Equal(NVDAGesture.UpArrow.ByteArray, Read(stream, 30));
+            }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -343,6 +343,34 @@ namespace Ralnetec.ZALBEVIO.Tests
 			device.TextAlpha = 100;
 		}
 
+		[Fact]
+		public void PageView_ShowsThePositionsLoadedAfterItWasMade()
+		{
+			VirtualDeviceControl device = Device(DeviceType.HyperBraille60x60);
+			PageView view = Page<PageView>();
+			FormMain form = TestApp.Start();
+			form.Show();
+			TabControl tc = (TabControl)view.Parent.Parent;
+			tc.SelectedTab = (TabPage)view.Parent;
+			try
+			{
+				device.UseViewPositionSeparately = true;
+				device.SetWorkingPosition(Position.Right);
+				device.ViewPosition = Position.Rear;
+				view.Timer_Tick();
+
+				Assert.Equal(Position.Right, view.gbWorkingPosition.Value);
+				Assert.Equal(Position.Rear, ((PositionControl)Field(view, "gbViewPosition")).Value);
+				Assert.Equal(Position.Rear, device.ViewPosition);
+			}
+			finally
+			{
+				form.Hide();
+				((CheckBox)Field(view, "chkUseViewPositionSeparately")).Checked = false;
+				view.gbWorkingPosition.Value = Position.Front;
+			}
+		}
+
 		// Rules
 
 		[Theory]
