@@ -125,12 +125,12 @@ namespace Ralnetec.ZALBEVIO
     public static byte GetPinValue(int language, char c)
     {
       // The char match is language independent; only the returned pattern differs. The first entry
-      // with that char wins.
+      // with that char wins; codes 0 to 31 are skipped, so '?' finds the question mark (63).
       if (language == 0)  // Deutsch
       {
         foreach (BrailleCharacter brailleChar in All)
         {
-          if (brailleChar._charValue == c)
+          if (brailleChar._charValue == c && brailleChar._ascii >= 32)
             return brailleChar._pinValueDE;
         }
       }
@@ -138,7 +138,7 @@ namespace Ralnetec.ZALBEVIO
       {
         foreach (BrailleCharacter brailleChar in All)
         {
-          if (brailleChar._charValue == c)
+          if (brailleChar._charValue == c && brailleChar._ascii >= 32)
             return brailleChar._pinValueUS;
         }
       }

@@ -73,6 +73,9 @@ namespace Ralnetec.ZALBEVIO
             // any sort starts.
             object firstValue = first.Cells[_column.Index].Value;
             object secondValue = second.Cells[_column.Index].Value;
+            // An empty cell of an unbound grid holds null: it is taken as the DBNull of a bound one.
+            if (firstValue == null) firstValue = System.DBNull.Value;
+            if (secondValue == null) secondValue = System.DBNull.Value;
 
             int result = 0; // result of comparing 
 

@@ -102,9 +102,9 @@ namespace Ralnetec.ZALBEVIO {
 				DataGridView dgv = (DataGridView)sender;
 				DeviceKeyShortcut item = (DeviceKeyShortcut)dgv.Rows[e.RowIndex].Cells[0].Value;
 				// A shortcut without device keys has nothing to simulate on the display, so its
-				// keystroke is sent directly, on both mouse down and mouse up.
+				// keystroke is sent directly, once, on mouse down.
 				if (item.DeviceKeys.Length == 0) {
-					InputInjector.KeyPress(item.VirtualKeys);
+					if (isDown) InputInjector.KeyPress(item.VirtualKeys);
 				}
 				else {
 					DeviceKeyCollection keys = Program.VirtualDevice.Keys;

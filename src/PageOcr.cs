@@ -197,8 +197,8 @@ namespace Ralnetec.ZALBEVIO {
 
                 // The format follows the extension of the entered name, not the chosen filter
                 // entry. Any other extension returns without writing a file.
-                if      (fiJpg.Extension == ".jpg") format = ImageFormat.Jpeg;
-                else if (fiJpg.Extension == ".png") format = ImageFormat.Png;
+                if      (fiJpg.Extension.ToLower() == ".jpg") format = ImageFormat.Jpeg;
+                else if (fiJpg.Extension.ToLower() == ".png") format = ImageFormat.Png;
                 else    return;
 
                 // A failed save is shown as a message instead of leaving the menu handler as an

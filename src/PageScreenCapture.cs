@@ -369,6 +369,8 @@ namespace Ralnetec.ZALBEVIO
 		private void chkShowBrailleline_CheckedChanged(object sender, EventArgs e)
 		{
 			Program.VirtualDevice.ShowBrailleline = chkShowBrailleline.Checked;
+			// As the config menu does: the braille line starts without the dots drawn there before.
+			Program.VirtualDevice.PinAreaBrailleline.SetAllPins(false);
 		}
 
 		private void chkShowElementInBrailleline_CheckedChanged(object sender, EventArgs e)

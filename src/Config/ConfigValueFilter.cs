@@ -168,17 +168,18 @@ namespace Ralnetec.ZALBEVIO.Config
         }
 
         /// <summary>
-        /// Minimum and Maximum are passed as step amounts, not as targets.
+        /// Pos1 moves the lower bound to Minimum, End the upper bound to Maximum (with Anchor set,
+        /// the whole band moves along).
         /// </summary>
         public override void ActionPos1()
         {
-            if (ChangeValue1(GetValue(), Minimum)) Speak();
+            if (ChangeValue1(GetValue(), Minimum - GetValue().V1)) Speak();
             else PlayError();
         }
 
         public override void ActionEnd()
         {
-            if (ChangeValue1(GetValue(), Maximum)) Speak();
+            if (ChangeValue2(GetValue(), Maximum - GetValue().V2)) Speak();
             else PlayError();
         }
 

@@ -114,18 +114,18 @@ namespace Ralnetec.ZALBEVIO.Ocr
             {                                                   
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bmp.PixelFormat);
                 IntPtr byteBuffer = data.Scan0;
+                Color[] palette = bmp.Palette.Entries;
                 int nj = 0;
                 for (int y = 0; y < height; y++)
                 {
                     nj = y * data.Stride;
                     for (int x = 0; x < width; x++)
                     {
-                        byte gray = Marshal.ReadByte(byteBuffer, nj++);
+                        Color pixel = palette[Marshal.ReadByte(byteBuffer, nj++)];
 
                         Byte alpha = 0xff;
-                        // The single source byte goes into all three channels, which gives a gray
-                        // pixel.
-                        int color = (int)((((alpha << 24) | (gray << 16)) | (gray << 8)) | (gray << 0));
+                        // The source byte is an index into the bitmap's palette (a GIF's colours).
+                        int color = (int)((((alpha << 24) | (pixel.R << 16)) | (pixel.G << 8)) | (pixel.B << 0));
                         Marshal.WriteInt32(ptr, ni, color);
                         ni += 4;
                     }

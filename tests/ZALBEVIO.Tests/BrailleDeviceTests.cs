@@ -124,6 +124,16 @@ namespace Ralnetec.ZALBEVIO.Tests
 		}
 
 		/// <summary>
+		/// Text to pins: '?' gets the question mark's dots (German 2 and 6), not those of the control
+		/// codes 0 to 31, whose character is '?' too.
+		/// </summary>
+		[Fact]
+		public void QuestionMarkGetsTheQuestionMarkPattern()
+		{
+			Assert.Equal(0x22, BrailleCharacter.GetPinValue(0, '?'));
+		}
+
+		/// <summary>
 		/// One pin through the table each connection type writes with: USB BD (LineBigEndian), P16
 		/// devices (LineP16), HID/Arduino/BD Blue (Line, dot 1 = 0x01 ... dot 8 = 0x80) and USB
 		/// HyperBraille (HB, two bytes per 2x5 cell).

@@ -122,13 +122,27 @@ namespace Ralnetec.ZALBEVIO.Tests
 			Assert.Equal(names, loaded.Cast<ScanDocument>().Select(d => d.Filename));
 		}
 
-		[Fact]
-		public void A24BitPictureKeepsItsColoursForRecognition()
+		/// <summary>
+		/// A 24-bit picture (B, G, R bytes) and a GIF (bytes that index its palette) reach recognition
+		/// in their own colours, red and blue.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void APictureKeepsItsColoursForRecognition(bool gif)
 		{
-			using (Bitmap bmp = new Bitmap(2, 1, PixelFormat.Format24bppRgb))
+			using (Bitmap drawn = new Bitmap(2, 1, PixelFormat.Format24bppRgb))
 			{
-				bmp.SetPixel(0, 0, Color.FromArgb(255, 0, 0));
-				bmp.SetPixel(1, 0, Color.FromArgb(0, 0, 255));
+				drawn.SetPixel(0, 0, Color.FromArgb(255, 0, 0));
+				drawn.SetPixel(1, 0, Color.FromArgb(0, 0, 255));
+				Bitmap bmp = drawn;
+				if (gif)
+				{
+					MemoryStream ms = new MemoryStream();
+					drawn.Save(ms, ImageFormat.Gif);
+					bmp = new Bitmap(ms);
+					Assert.Equal(PixelFormat.Format8bppIndexed, bmp.PixelFormat);
+				}
 				SoftwareBitmap converted = new OcrScanner().Convert(bmp);
 
 				byte[] bgra = new byte[8];
@@ -138,7 +152,10 @@ namespace Ralnetec.ZALBEVIO.Tests
 					((IMemoryBufferByteAccess)reference).GetBuffer(out IntPtr ptr, out uint capacity);
 					Marshal.Copy(ptr, bgra, 0, 8);
 				}
-				Assert.Equal(new byte[] { 0, 0, 255, 255, 255, 0, 0, 255 }, bgra);
+				// Blue, green, red, alpha; a GIF's palette may round 255 down a little.
+				Assert.InRange(bgra[2], 240, 255);
+				Assert.InRange(bgra[4], 240, 255);
+				Assert.Equal(new byte[] { 0, 0, 255, 0, 0, 255 }, new[] { bgra[0], bgra[1], bgra[3], bgra[5], bgra[6], bgra[7] });
 			}
 		}
 	}

@@ -152,5 +152,26 @@ namespace Ralnetec.ZALBEVIO.Tests
 			Program.RunOnLogon = false;
 			Assert.False(Program.RunOnLogon);
 		}
+
+		[Fact]
+		public void GridSortsAColumnWithEmptyCellsFirst()
+		{
+			DataGridView grid = new DataGridView();
+			grid.AddColumn(0, new DataGridViewTextBoxColumn(), typeof(DateTime), "Date", "Datum", "Fecha", 100);
+			foreach (object value in new object[] { new DateTime(2020, 1, 2), null, new DateTime(2019, 5, 6) })
+			{
+				TimestampDataGridViewRow row = new TimestampDataGridViewRow();
+				row.CreateCells(grid, new object[] { value });
+				grid.Rows.Add(row);
+			}
+			DataGridViewComparer comparer = new DataGridViewComparer();
+			comparer.Column = grid.Columns[0];
+			comparer.Direction = System.ComponentModel.ListSortDirection.Ascending;
+			grid.Sort(comparer);
+
+			Assert.Null(grid[0, 0].Value);
+			Assert.Equal(new DateTime(2019, 5, 6), grid[0, 1].Value);
+			Assert.Same(grid.Rows[2], grid.FindRow(new DateTime(2020, 1, 2)));
+		}
 	}
 }

@@ -124,6 +124,29 @@ namespace Ralnetec.ZALBEVIO.Tests
 		}
 
 		/// <summary>
+		/// In the config menu Pos1 takes a filter's lower bound to 0 and End its upper bound to 255;
+		/// with Anchor set the band keeps its width.
+		/// </summary>
+		[Theory]
+		[InlineData(false, false, 0, 120)]
+		[InlineData(false, true, 80, 255)]
+		[InlineData(true, true, 215, 255)]
+		public void FilterPos1AndEndMoveTheBandToTheEnds(bool anchor, bool end, int expectedV1, int expectedV2)
+		{
+			TestApp.Start();
+			Filter f = Program.ScreenCapture.FilterGray;
+			f.Anchor = anchor;
+			f.V1 = 80;
+			f.V2 = 120;
+			ConfigValueFilter value = new ConfigValueFilter(ConfigValues.FilterGray, "Filter gray", "Filter Grau", "Filtro gris", new Filter(true, true, 80, 120), 0, 255, 1, 10, 50);
+
+			if (end) value.ActionEnd(); else value.ActionPos1();
+
+			Assert.Equal(expectedV1, f.V1);
+			Assert.Equal(expectedV2, f.V2);
+		}
+
+		/// <summary>
 		/// Zoom steps by 1.25 within 0.01..10 around the region's centre; a move steps half the region
 		/// and stops where the region's centre reaches the screen edge.
 		/// </summary>

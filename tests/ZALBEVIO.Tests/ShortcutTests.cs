@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Ralnetec.ZALBEVIO.Tests
@@ -80,6 +82,31 @@ namespace Ralnetec.ZALBEVIO.Tests
 				shortcuts.Active = false;
 				f1.Active = true;
 			}
+		}
+
+		/// <summary>
+		/// A click on the page's Test link (mouse down, mouse up) sends a shortcut without device
+		/// keys once.
+		/// </summary>
+		[Fact]
+		public void TestLinkSendsAShortcutWithoutDeviceKeysOnce()
+		{
+			TestApp.Start();
+			PageDeviceKeyShortcuts page = new PageDeviceKeyShortcuts();
+			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			typeof(PageDeviceKeyShortcuts).GetMethod("RefreshGridView", flags).Invoke(page, new object[] { DateTime.Now });
+			var dgv = page.dgvDeviceKeyCommands;
+			int row = Enumerable.Range(0, dgv.Rows.Count).First(i => ((DeviceKeyShortcut)dgv[0, i].Value).DeviceKeys.Length == 0);
+			DeviceKeyShortcut item = (DeviceKeyShortcut)dgv[0, row].Value;
+			DataGridViewCellMouseEventArgs e = new DataGridViewCellMouseEventArgs(5, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+			string[] sent = StandardError.Capture("keybd_event", delegate
+			{
+				typeof(PageDeviceKeyShortcuts).GetMethod("dgv_CellMouseDown", flags).Invoke(page, new object[] { dgv, e });
+				typeof(PageDeviceKeyShortcuts).GetMethod("dgv_CellMouseUp", flags).Invoke(page, new object[] { dgv, e });
+			});
+
+			Assert.Equal(KeyLines(item.VirtualKeys), sent);
 		}
 
 		[Fact]
