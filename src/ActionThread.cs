@@ -65,9 +65,6 @@ namespace Ralnetec.ZALBEVIO
 			{
 				Thread.ResetAbort();
 			}
-			catch (ThreadInterruptedException)
-			{
-			}
 			catch (Exception ex)
 			{
 				Debug.Print("{0}: {1}", _name, ex.Message);

@@ -13,7 +13,6 @@ namespace Ralnetec.ZALBEVIO
 	{
 		protected bool _sortable;
 		protected DataGridViewComparer _comparer = new DataGridViewComparer();
-		protected DataGridViewCell _cellContextMenu;
 
 		public bool ShowContextMenu { get; set; }
 		public bool ShowContextMenuColumnsDialog { get; set; }
@@ -116,13 +115,13 @@ namespace Ralnetec.ZALBEVIO
 			base.OnCellMouseClick(e);
 			if (!ShowContextMenu || e.Button != MouseButtons.Right)
 				return;
-			_cellContextMenu = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? this[e.ColumnIndex, e.RowIndex] : null;
+			DataGridViewCell cell = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? this[e.ColumnIndex, e.RowIndex] : null;
 
 			ContextMenuStrip menu = new ContextMenuStrip();
-			if (ShowContextMenuTextCopy && _cellContextMenu != null)
+			if (ShowContextMenuTextCopy && cell != null)
 				menu.Items.Add(Language.Format3("Copy", "Kopieren", "Copiar"), null, delegate
 				{
-					Clipboard.SetText(Convert.ToString(_cellContextMenu.FormattedValue) + "");
+					Clipboard.SetText(Convert.ToString(cell.FormattedValue) + "");
 				});
 			if (ShowContextMenuColumnsVisible)
 			{

@@ -19,7 +19,7 @@ namespace Ralnetec.ZALBEVIO
 
 		public static void Print(string format, params object[] args)
 		{
-			System.Diagnostics.Debug.WriteLine(args == null || args.Length == 0 ? format : string.Format(format, args));
+			System.Diagnostics.Debug.WriteLine(string.Format(format, args));
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace Ralnetec.ZALBEVIO
     /// <summary>
     /// Edits one live colour filter of the screen capture: Active, Anchor and the band V1..V2,
     /// shown as a bar under the colour strip. Refresh takes over changes made elsewhere (config
-    /// menu, shortcut keys, settings file).
+    /// menu, shortcut keys, settings file); the captions follow Language.ChangeControls.
     /// </summary>
     public class FilterControl : UserControl
     {
@@ -24,7 +24,8 @@ namespace Ralnetec.ZALBEVIO
         {
             DoubleBuffered = true;
             chkActive = new CheckBox() { Location = new Point(0, 0), Size = new Size(110, 22) };
-            chkAnchor = new CheckBox() { Location = new Point(110, 0), Size = new Size(110, 22) };
+            chkAnchor = new CheckBox() { Location = new Point(110, 0), Size = new Size(110, 22), Text = "Anchor" };
+            Language.InitControl(chkAnchor, "Anker", "Ancla");
             numV1 = new NumericUpDown() { Location = new Point(230, 0), Size = new Size(55, 22), Maximum = 255 };
             numV2 = new NumericUpDown() { Location = new Point(290, 0), Size = new Size(55, 22), Maximum = 255 };
             colorControl = new ColorControl() { Location = new Point(0, 26) };
@@ -43,6 +44,8 @@ namespace Ralnetec.ZALBEVIO
             {
                 colorControl.ColorType = value;
                 colorControl.Invalidate();
+                chkActive.Text = _names[(int)value, 0];
+                Language.InitControl(chkActive, _names[(int)value, 1], _names[(int)value, 2]);
             }
         }
 
@@ -60,17 +63,13 @@ namespace Ralnetec.ZALBEVIO
         {
             if (_filter != null)
             {
-                int i = (int)ColorType;
-                string name = Language.Format3(_names[i, 0], _names[i, 1], _names[i, 2]);
                 Program.RefreshControl(chkActive, _filter.Active);
                 Program.RefreshControl(chkAnchor, _filter.Anchor);
-                chkActive.Text = name;
-                chkAnchor.Text = Language.Format3("Anchor", "Anker", "Ancla");
                 if (numV1.Value != _filter.V1) numV1.Value = _filter.V1;
                 if (numV2.Value != _filter.V2) numV2.Value = _filter.V2;
                 AccessibleName = string.Format("Filter {0} {1}-{2}", ColorType, _filter.V1, _filter.V2);
             }
-            base.Refresh();
+            Invalidate();
         }
 
         /// <summary>

@@ -11,8 +11,6 @@ namespace Ralnetec.ZALBEVIO
 	{
 		public VirtualDeviceControl device1;
 		public TabControl tc;
-		public Splitter splitter;
-		public Panel pnlBottom;
 		public CheckBox chkCanActivate;
 		public Timer tmrRefresh;
 		public NotifyIcon notifyIcon;
@@ -52,7 +50,7 @@ namespace Ralnetec.ZALBEVIO
 			tc = new TabControl();
 			tc.Dock = DockStyle.Bottom;
 			tc.Height = 200;
-			splitter = new Splitter();
+			Splitter splitter = new Splitter();
 			splitter.Dock = DockStyle.Bottom;
 			chkCanActivate = new CheckBox();
 			chkCanActivate.Text = "Window can be activated";
@@ -60,7 +58,7 @@ namespace Ralnetec.ZALBEVIO
 			chkCanActivate.AutoSize = true;
 			chkCanActivate.Dock = DockStyle.Left;
 			Language.InitControl(chkCanActivate, "Fenster kann aktiviert werden", "La ventana se puede activar");
-			pnlBottom = new Panel();
+			Panel pnlBottom = new Panel();
 			pnlBottom.Height = 22;
 			pnlBottom.Dock = DockStyle.Bottom;
 			pnlBottom.Controls.Add(chkCanActivate);

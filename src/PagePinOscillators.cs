@@ -119,7 +119,6 @@ namespace Ralnetec.ZALBEVIO
         {
             // The checkbox is refreshed only while the page is shown.
             if (!Visible) return;
-            if (_osc == null) return;
             Program.RefreshControl(chkEnabled, _osc.Enabled);
         }
         private void RefreshRadioButtons()

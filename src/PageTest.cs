@@ -19,16 +19,16 @@ namespace Ralnetec.ZALBEVIO
             if (Program.IsVisualStudio())
                 return;
 
-            Language.InitControl(this.btnAllOn, "Alle AN", "Encender");
-            Language.InitControl(this.btnAllOff, "Alle AUS", "Apagar");
-            Language.InitControl(this.chkShowDateTime, "Uhrzeit anzeigen", "Mostrar hora");
+            Language.InitControl(this.btnAllOn, "Alle AN");
+            Language.InitControl(this.btnAllOff, "Alle AUS");
+            Language.InitControl(this.chkShowDateTime, "Uhrzeit anzeigen");
 
-            Language.InitControl(this.gbPinPlayer, "Pin-Abspieler:", "Pin-jugador:");
-            Language.InitControl(this.chkPinPlayerEnabled, "Abspielen", "Reproducir ");
-            Language.InitControl(this.chkPinPlayerBeep, "Ton abspielen (Beep)", "Reproducir sonido (pitido)");
-            Language.InitControl(this.btnPinPlayerTrigger, "Nächster", "Próximo,");
-            Language.InitControl(this.lblPinPlayerInterval, "Zeit:", "Tiempo:");
-            Language.InitControl(this.lblPWMValue, "PWM-Wert:", "Valor PWM");
+            Language.InitControl(this.gbPinPlayer, "Pin-Abspieler:");
+            Language.InitControl(this.chkPinPlayerEnabled, "Abspielen");
+            Language.InitControl(this.chkPinPlayerBeep, "Ton abspielen (Beep)");
+            Language.InitControl(this.btnPinPlayerTrigger, "Nächster");
+            Language.InitControl(this.lblPinPlayerInterval, "Zeit:");
+            Language.InitControl(this.lblPWMValue, "PWM-Wert:");
 
             // The item order must match the numeric values of PinPlayerMode, because the selected
             // index is cast to and from that enum.

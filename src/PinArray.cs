@@ -230,11 +230,6 @@ namespace Ralnetec.ZALBEVIO
 
 		public void DrawBrailleChar(int x, int y, char c)
 		{
-			if (x < 0) return;
-			if (y < 0) return;
-			if (x > 255) return;
-			if (y > 255) return;
-
 			byte pv = BrailleCharacter.GetPinValue(Program.BrailleEncoding, c);
 			DrawBrailleChar(x, y, pv);
 		}

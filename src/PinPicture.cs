@@ -1,5 +1,3 @@
-using System.Text;
-
 namespace Ralnetec.ZALBEVIO
 {
 	/// <summary>
@@ -143,52 +141,31 @@ namespace Ralnetec.ZALBEVIO
 		#endregion
 
 		/// <summary>
-		/// Creates a string of x (pin up) and . (pin down) and \r\n for linebreaks (as PinArray.ToText).
+		/// Creates a string of x (pin up) and . (pin down) and \r\n for linebreaks (PinArray.ToText).
 		/// </summary>
 		public string ToText()
 		{
-			StringBuilder sb = new StringBuilder();
-			for (int y = 0; y < Height; y++)
-			{
-				for (int x = 0; x < Width; x++)
-				{
-					sb.Append(_pins[x, y] ? 'x' : '.');
-				}
-				sb.Append("\r\n");
-			}
-			if (sb.Length != 0) sb.Length -= 2;
-			return sb.ToString();
+			return ToPinArray().ToText();
 		}
 
 		/// <summary>
-		/// Builds the pins from a string (as PinArray.FromText): x up, . down, \n next line,
+		/// Builds the pins from a string (PinArray.FromText): x up, . down, \n next line,
 		/// anything else is skipped; pins past the picture's width are ignored.
 		/// </summary>
 		public void FromText(string s)
 		{
-			if (s == null) return;
-			int j = 0;
-			for (int y = 0; y < Height; y++)
-			{
-				for (int x = 0; ; )
-				{
-					if (j >= s.Length) return;
-					char c = s[j];
-					j++;
-					if (c == 'x' || c == '.')
-					{
-						if (x < Width)
-						{
-							_pins[x, y] = c == 'x';
-							x++;
-						}
-					}
-					else if (c == '\n')
-					{
-						break;
-					}
-				}
-			}
+			PinArray pinArray = ToPinArray();
+			pinArray.FromText(s);
+			_pins = pinArray.CopyTo();
+		}
+
+		protected PinArray ToPinArray()
+		{
+			PinArray pinArray = new PinArray();
+			pinArray.CountX = Width;
+			pinArray.CountY = Height;
+			pinArray.DrawPinsByPinArray(_pins);
+			return pinArray;
 		}
 	}
 }

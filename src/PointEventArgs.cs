@@ -21,9 +21,5 @@ namespace Ralnetec.ZALBEVIO {
         public bool Checked {
             get { return _checked; }
         }
-
-        public override string ToString() {
-            return string.Format("{0} {1}", _point, _checked);
-        }
     }
 }

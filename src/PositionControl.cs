@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Ralnetec.ZALBEVIO
@@ -36,7 +35,6 @@ namespace Ralnetec.ZALBEVIO
         /// <summary>
         /// Gets/sets the chosen <see cref="Position"/>. A new value raises <see cref="ValueChanged"/>.
         /// </summary>
-        [DefaultValue(Position.Front)]
         public Position Value
         {
             get { return _value; }

@@ -96,8 +96,6 @@ namespace Ralnetec.ZALBEVIO
 		/// </summary>
 		public static void CreateObjects()
 		{
-			if (Settings == null)
-				Settings = new Settings();
 			ComputerKeyboard = new ComputerKeyboard();
 			Speakers = new SpeakerCollection();
 			SoundDevices = new Audio.SoundDevices();
@@ -230,8 +228,7 @@ namespace Ralnetec.ZALBEVIO
 
 		public static void OpenDirectory(string path)
 		{
-			try { Process.Start(path); }
-			catch (Exception ex) { Debug.Print(ex.Message); }
+			OpenLink(path);
 		}
 
 		public static void RunasAdministrator(string fileName, string arguments)

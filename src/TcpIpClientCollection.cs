@@ -24,11 +24,6 @@ namespace Ralnetec.ZALBEVIO
             lock (_clients) return ((ArrayList)_clients.Clone()).GetEnumerator();
         }
 
-        public int Count
-        {
-            get { return _clients.Count; }
-        }
-
         public void Add(TcpIpClient client)
         {
             lock (_clients) _clients.Add(client);

@@ -17,9 +17,5 @@ namespace Ralnetec.ZALBEVIO {
         public string Text {
             get { return _text; }
         }
-
-        public override string ToString() {
-            return _text;
-        }
     }
 }

@@ -14,7 +14,5 @@ namespace Ralnetec.ZALBEVIO
 			get { return _dtTimestamp; }
 			set { _dtTimestamp = value; }
 		}
-
-		public TimestampTreeNode() : base() { }
 	}
 }

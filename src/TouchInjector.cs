@@ -34,22 +34,13 @@ namespace Ralnetec.ZALBEVIO
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
-		public struct RECT
-		{
-			public int left;
-			public int top;
-			public int right;
-			public int bottom;
-		}
-
-		[StructLayout(LayoutKind.Sequential)]
 		public struct POINTER_TOUCH_INFO
 		{
 			public POINTER_INFO pointerInfo;
 			public uint touchFlags;
 			public uint touchMask;
-			public RECT rcContact;
-			public RECT rcContactRaw;
+			public UIA.RECT rcContact;
+			public UIA.RECT rcContactRaw;
 			public uint orientation;
 			public uint pressure;
 		}

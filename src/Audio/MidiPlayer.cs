@@ -27,7 +27,6 @@ namespace Ralnetec.ZALBEVIO.Audio
 
 		public readonly ChannelCollection Channels;
 		public readonly InstrumentCollection Instruments;
-		public readonly NoteCollection Notes;
 
 		/// <summary>
 		/// Zero while no port is open; messages sent then are refused by winmm.
@@ -38,7 +37,7 @@ namespace Ralnetec.ZALBEVIO.Audio
 		{
 			Channels = new ChannelCollection();
 			Instruments = new InstrumentCollection();
-			Notes = new NoteCollection();
+			new NoteCollection();
 			Restart();
 		}
 

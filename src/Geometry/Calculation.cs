@@ -26,14 +26,12 @@ namespace Ralnetec.ZALBEVIO.Geometry
         };
         protected const string Superscripts = "⁰¹²³⁴⁵⁶⁷⁸⁹⁻";
 
-        protected string _formula;
         protected Expression _expression;
         protected bool _hasErrors;
 
         /// <param name="formula">GeoGebra formula in x</param>
         public Calculation(string formula)
         {
-            _formula = formula;
             try
             {
                 _expression = new Expression(ToNCalc(formula));

@@ -9,7 +9,6 @@ namespace Ralnetec.ZALBEVIO.Geometry
     /// </summary>
     public class GGBDocument : GGBObject
     {
-        protected string _fileName;
         protected XmlDocument _xml;
         protected GGBXAxis _xAxis;
         protected GGBYAxis _yAxis;
@@ -25,7 +24,6 @@ namespace Ralnetec.ZALBEVIO.Geometry
         public GGBDocument(string fileName)
             : base(null)
         {
-            _fileName = fileName;
             _name = Path.GetFileNameWithoutExtension(fileName);
 
             _xml = new XmlDocument();
@@ -43,13 +41,14 @@ namespace Ralnetec.ZALBEVIO.Geometry
             _xAxis = new GGBXAxis(this, Axis(nGeogebra, "0"));
             _yAxis = new GGBYAxis(this, Axis(nGeogebra, "1"));
 
+            XmlNodeList nExpressions = nGeogebra.SelectNodes("construction/expression");
             foreach (XmlNode nElement in nGeogebra.SelectNodes("construction/element"))
             {
                 // The formula of a function, a dependent point or a text is in the
                 // <expression label=".." exp=".."> node of the same label.
                 string label = Attribute(nElement, "label");
                 string exp = null;
-                foreach (XmlNode nExpression in nGeogebra.SelectNodes("construction/expression"))
+                foreach (XmlNode nExpression in nExpressions)
                 {
                     if (Attribute(nExpression, "label") == label) exp = Attribute(nExpression, "exp");
                 }

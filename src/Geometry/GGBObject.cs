@@ -47,11 +47,7 @@ namespace Ralnetec.ZALBEVIO.Geometry
         public string Name { get { return _name; } }
         public Color Color { get { return _color; } }
 
-        public bool ShowObject
-        {
-            get { return _showObject; }
-            set { _showObject = value; }
-        }
+        public bool ShowObject { get { return _showObject; } }
 
         /// <summary>
         /// Writes the object's values back into the XML it was read from

@@ -74,9 +74,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
             }
             // A running nvda.exe outside the installed path is taken as the portable copy,
             // replacing PortableExe.
-            // Where the process list cannot be read, NVDA counts as not running.
-            string fnn = null;
-            try { fnn = ProcessInfo.GetFullFileName("nvda.exe"); } catch (Exception ex) { Debug.Print(ex.Message); }
+            string fnn = ProcessInfo.GetFullFileName("nvda.exe");
             if (fnn == null)
             {
                 IsRunning = false;

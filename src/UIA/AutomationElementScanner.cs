@@ -38,9 +38,14 @@ namespace Ralnetec.ZALBEVIO.Automation.ScreenCapture
             if (uia.GetFocusedElement(out e) == 0 && e != null)
             {
                 ele = e;
-                ScreenCapture.FocusElementText = Describe(e, out pid, out rect);
-                try { ScreenCapture.FocusProcessName = Process.GetProcessById(pid).ProcessName; }
-                catch (ArgumentException) { ScreenCapture.FocusProcessName = ""; }
+                string text = Describe(e, out pid, out rect);
+                // The process name is looked up only for a new element (its text holds the pid).
+                if (text != ScreenCapture.FocusElementText)
+                {
+                    ScreenCapture.FocusElementText = text;
+                    try { ScreenCapture.FocusProcessName = Process.GetProcessById(pid).ProcessName; }
+                    catch (ArgumentException) { ScreenCapture.FocusProcessName = ""; }
+                }
                 if (ScreenCapture.FollowFocus)
                     ScreenCapture.CapturePosition = new Point(rect.left, rect.top);
             }

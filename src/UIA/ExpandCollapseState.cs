@@ -1,11 +1,10 @@
 namespace Ralnetec.ZALBEVIO.UIA
 {
-    // These values need to match the ExpandCollapseState enum
-    public enum ExpandCollapseState
-    {
-        ExpandCollapseState_Collapsed = 0,
-        ExpandCollapseState_Expanded = 1,
-        ExpandCollapseState_PartiallyExpanded = 2,
-        ExpandCollapseState_LeafNode = 3
-    };
+	/// <summary>
+	/// A UIA expand/collapse state (0 to 3). Only used as a parameter type; no value of it is
+	/// named, so none is listed.
+	/// </summary>
+	public enum ExpandCollapseState
+	{
+	}
 }

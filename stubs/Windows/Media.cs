@@ -1,7 +1,6 @@
 // Stand-in for the WinRT API Windows.Media.Core and Windows.Media.Playback: a media player that plays
 // a WAV with aplay (ALSA). On a machine without a sound card aplay reports the device's error itself.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -66,10 +65,8 @@ namespace Windows.Media.Playback
     /// <summary>The timed metadata tracks of an item; the stand-in's media carry none.</summary>
     public sealed class MediaPlaybackTimedMetadataTrackList
     {
-        private readonly List<TimedMetadataTrack> _tracks = new List<TimedMetadataTrack>();
-
-        public int Count { get { return _tracks.Count; } }
-        public TimedMetadataTrack this[int index] { get { return _tracks[index]; } }
+        public int Count { get { return 0; } }
+        public TimedMetadataTrack this[int index] { get { throw new ArgumentOutOfRangeException(nameof(index)); } }
 
         public void SetPresentationMode(uint index, TimedMetadataTrackPresentationMode value) { }
     }

@@ -41,6 +41,9 @@ namespace Windows.Media.Ocr
         /// <summary>The tesseract language, e.g. "deu".</summary>
         private readonly string _language;
 
+        /// <summary>The languages tesseract has installed, asked for once.</summary>
+        private static string[] _installed;
+
         private OcrEngine(string language) { _language = language; }
 
         /// <summary>
@@ -49,8 +52,9 @@ namespace Windows.Media.Ocr
         /// </summary>
         public static OcrEngine TryCreateFromUserProfileLanguages()
         {
-            string[] installed = Encoding.UTF8.GetString(Tool.Run("tesseract", "--list-langs")).Split('\n').Skip(1).Select(l => l.Trim()).ToArray();
-            string language = new[] { CultureInfo.CurrentUICulture.ThreeLetterISOLanguageName, "eng" }.FirstOrDefault(installed.Contains);
+            if (_installed == null)
+                _installed = Encoding.UTF8.GetString(Tool.Run("tesseract", "--list-langs")).Split('\n').Skip(1).Select(l => l.Trim()).ToArray();
+            string language = new[] { CultureInfo.CurrentUICulture.ThreeLetterISOLanguageName, "eng" }.FirstOrDefault(_installed.Contains);
             return language == null ? null : new OcrEngine(language);
         }
 

@@ -40,12 +40,6 @@ HANDLE CreateFileW(const WCHAR *name, uint32_t access, uint32_t share, void *sa,
     errno = ERROR_FILE_NOT_FOUND;
     return INVALID_HANDLE_VALUE;
 }
-HANDLE CreateFileA(const char *name, uint32_t access, uint32_t share, void *sa, uint32_t disposition,
-                   uint32_t flags, HANDLE templ)
-{
-    errno = ERROR_FILE_NOT_FOUND;
-    return INVALID_HANDLE_VALUE;
-}
 BOOL CloseHandle(HANDLE h) { return 1; }
 BOOL CancelIo(HANDLE h) { return fail(ERROR_INVALID_HANDLE); }
 BOOL ReadFile(HANDLE h, void *buffer, int count, int *read, void *overlapped)
@@ -255,7 +249,6 @@ void keybd_event(unsigned char vk, unsigned char scan, uint32_t flags, uintptr_t
 
 /* ---- winmm: one MIDI out port that prints what it is sent --------------------------------- */
 
-int midiOutGetNumDevs(void) { return 1; }
 int midiOutOpen(HANDLE *handle, uint32_t device, void *callback, void *instance, uint32_t flags)
 {
     if (device != 0 && device != 0xFFFFFFFF) return 2; /* MMSYSERR_BADDEVICEID */
@@ -304,11 +297,6 @@ int WlanOpenHandle(uint32_t clientVersion, void *reserved, uint32_t *negotiatedV
 {
     *negotiatedVersion = 2;
     *client = malloc(1);
-    return 0;
-}
-int WlanCloseHandle(HANDLE client, void *reserved)
-{
-    free(client);
     return 0;
 }
 int WlanRegisterNotification(HANDLE client, uint32_t source, BOOL ignoreDuplicate, void *callback, void *context,

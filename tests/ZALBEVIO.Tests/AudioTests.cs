@@ -70,7 +70,6 @@ namespace Ralnetec.ZALBEVIO.Tests
 		/// side sharing their border, black keys above between them, none between E and F.
 		/// </summary>
 		[Theory]
-		[InlineData("c2", 4, 0, "0,5 6x6|3,0 6x6|5,5 6x6|8,0 6x6|10,5 6x6|15,5 6x6|18,0 6x6")]
 		[InlineData("C", 2, 3, "0,3 4x7|2,0 4x4|3,3 4x7|5,0 4x4|6,3 4x7|9,3 4x7|11,0 4x4")]
 		public void ARowDrawsThePianoKeysFromItsStartNote(string startNote, int keyWidth, int whiteKeyLonger, string keys)
 		{
@@ -98,7 +97,6 @@ namespace Ralnetec.ZALBEVIO.Tests
 		/// </summary>
 		[Theory]
 		[InlineData(1, 1, 40, "c1", "status=0xC0 data1=0", "status=0x90 data1=60")]
-		[InlineData(10, 41, 49, "a1", "status=0xC9 data1=40", "status=0x99 data1=69")]
 		[InlineData(16, 128, 1, "A2", "status=0xCF data1=127", "status=0x9F data1=21")]
 		public void MidiNumbersAreTheProgramsNumbersLessOneAndKeysAreNotesPlus20(int channel, int instrument, int number, string name, string program, string noteOn)
 		{

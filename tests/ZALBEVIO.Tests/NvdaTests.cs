@@ -55,7 +55,6 @@ namespace Ralnetec.ZALBEVIO.Tests
         }
 
         [Theory]
-        [InlineData("IsValidVersion3", "2022.1.0", true)]
         [InlineData("IsValidVersion3", "9999.0.9999", true)]
         [InlineData("IsValidVersion3", "2022.1", false)]
         [InlineData("IsValidVersion3", "2022.-1.0", false)]

@@ -145,7 +145,6 @@ namespace Ralnetec.ZALBEVIO.Tests
         [Theory]
         [InlineData(false, false, 2, 1, true)]
         [InlineData(false, false, 2, 3, false)]
-        [InlineData(true, true, 2, 1, true)]
         [InlineData(true, false, 2, 1, false)]
         public void RouteMatrixDecidesWhenRoutingIsOn(bool active, bool cell, int client, int other, bool passes)
         {

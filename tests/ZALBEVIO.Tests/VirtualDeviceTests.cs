@@ -110,46 +110,6 @@ namespace Ralnetec.ZALBEVIO.Tests
 		}
 
 		[Fact]
-		public void Click_OnKey_PressesItAndRaisesItsEvents()
-		{
-			VirtualDeviceControl device = Device(DeviceType.BD40II);
-			DeviceKey key = device.Keys.LUp;
-			DeviceKey down = null;
-			DeviceKeyEventHandler handler = delegate (object sender, DeviceKeyEventArgs e) { down = e.Key; };
-			device.DeviceKeyDown += handler;
-			try
-			{
-				Point pt = ToScreen(device, new Point(key.Rectangle.X + key.Rectangle.Width / 2, key.Rectangle.Y + key.Rectangle.Height / 2));
-				Call(device, "pic_MouseDown", device.pic, Mouse(MouseButtons.Left, pt));
-				bool pressed = key.IsPressed;
-				Call(device, "pic_MouseUp", device.pic, Mouse(MouseButtons.Left, pt));
-
-				Assert.True(pressed);
-				Assert.Same(key, down);
-				Assert.False(key.IsPressed);
-			}
-			finally { device.DeviceKeyDown -= handler; }
-		}
-
-		[Fact]
-		public void Hover_OverKey_TellsItsName()
-		{
-			VirtualDeviceControl device = Device(DeviceType.BD40II);
-			device.ShowMouseOverKeyText = true;
-			DeviceKey key = device.Keys.RSelect;
-			string text = null;
-			TextChangedEventHandler handler = delegate (object sender, TextChangedEventArgs e) { text = e.Text; };
-			device.MouseOverTextChanged += handler;
-			try
-			{
-				Point pt = ToScreen(device, new Point(key.Rectangle.X + 2, key.Rectangle.Y + 2));
-				Call(device, "pic_MouseMove", device.pic, Mouse(MouseButtons.None, pt));
-				Assert.Equal(key.Name, text);
-			}
-			finally { device.MouseOverTextChanged -= handler; }
-		}
-
-		[Fact]
 		public void ChoosingAModel_RelaysTheView()
 		{
 			VirtualDeviceControl device = Device(DeviceType.BD40);

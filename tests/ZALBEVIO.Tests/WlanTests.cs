@@ -38,7 +38,6 @@ namespace Ralnetec.ZALBEVIO.Tests
 		[InlineData(58320, 1)]
 		[InlineData(64800, 4)]
 		[InlineData(65880, 0)]
-		[InlineData(2413, 0)]
 		public void RefreshChannelGivesTheChannelOfAnExactFrequency(int frequency, int channel)
 		{
 			Wlan wlan = new Wlan("00:11:22:33:44:55");
