@@ -70,8 +70,7 @@ namespace Ralnetec.ZALBEVIO
             _isConnected = true;
             LastContact = DateTime.Now;
             // The device sets the relation on a model change; a new client takes the one of the current model.
-            DeviceSerie serie = listener.Device.DeviceSerie;
-            NVDAGestureRelation = serie == DeviceSerie.BD || serie == DeviceSerie.II ? NVDAGestureRelationCollection.WithoutBrailleKeys : NVDAGestureRelationCollection.WithBrailleKeys;
+            NVDAGestureRelation = listener.Device.NVDAGestureRelation;
         }
 
         #endregion
