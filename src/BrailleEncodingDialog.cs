@@ -51,6 +51,19 @@ namespace Ralnetec.ZALBEVIO
             if (Visible) FillTable();
         }
 
+        /// <summary>
+        /// PageView keeps one instance and shows it again, so the user's close only hides it.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
         protected void FillTable()
         {
             int encoding = Program.BrailleEncoding;

@@ -141,7 +141,7 @@ namespace Ralnetec.ZALBEVIO {
          OnSelectedItemChanged(EventArgs.Empty);
 
          dropDown.Close();
-         DroppedDown = false;
+         _dropedDown = false;
          Invalidate();
       }
 

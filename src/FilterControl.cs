@@ -65,8 +65,9 @@ namespace Ralnetec.ZALBEVIO
             {
                 Program.RefreshControl(chkActive, _filter.Active);
                 Program.RefreshControl(chkAnchor, _filter.Anchor);
-                if (numV1.Value != _filter.V1) numV1.Value = _filter.V1;
-                if (numV2.Value != _filter.V2) numV2.Value = _filter.V2;
+                // A box the user is typing in is left alone: reading its Value commits the half-typed text.
+                if (!numV1.ContainsFocus && numV1.Value != _filter.V1) numV1.Value = _filter.V1;
+                if (!numV2.ContainsFocus && numV2.Value != _filter.V2) numV2.Value = _filter.V2;
                 AccessibleName = string.Format("Filter {0} {1}-{2}", ColorType, _filter.V1, _filter.V2);
             }
             Invalidate();

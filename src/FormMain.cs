@@ -37,7 +37,8 @@ namespace Ralnetec.ZALBEVIO
 		public FormMain()
 		{
 			Text = Program.Name;
-			Size = new Size(800, 500);
+			// Saved settings win; by default every page shows whole below the pins.
+			Size = new Size(1160, 800);
 			StartPosition = FormStartPosition.Manual;
 			Location = new Point(10, 10);
 			Icon = SystemIcons.Application;
@@ -49,7 +50,7 @@ namespace Ralnetec.ZALBEVIO
 
 			tc = new TabControl();
 			tc.Dock = DockStyle.Bottom;
-			tc.Height = 200;
+			tc.Height = 390;
 			Splitter splitter = new Splitter();
 			splitter.Dock = DockStyle.Bottom;
 			chkCanActivate = new CheckBox();

@@ -339,7 +339,7 @@ namespace Ralnetec.ZALBEVIO
 		private void txtText_TextChanged(object sender, EventArgs e)
 		{
 			// Every keystroke sends the whole text and flushes.
-			Program.VirtualDevice.Text = txtText.Text;
+			Program.VirtualDevice.Text = string.Join("\r", txtText.Lines);
 			Program.VirtualDevice.Flush();
 		}
 		

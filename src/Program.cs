@@ -136,6 +136,12 @@ namespace Ralnetec.ZALBEVIO
 					Thread.Sleep(200);
 				}
 			}
+			// Where a running program's file can be overwritten (Mono), the copy doesn't wait for
+			// the old process: its lock of the settings folder tells when it has ended.
+			Settings = new Settings();
+			for (int i = 0; i < 50 && !LockInstance(); i++)
+				Thread.Sleep(200);
+			if (_instanceLock != null) _instanceLock.Close();
 			try
 			{
 				Process.Start(destination);

@@ -23,7 +23,8 @@ namespace Ralnetec.ZALBEVIO{
 
 
         static Updates() {
-            WebFileName = @"https://download.vendor.example/ZALBEVIO/ZALBEVIO.exe";
+            // The setting UpdatesWebFileName of the program's .config file points the search elsewhere.
+            WebFileName = System.Configuration.ConfigurationManager.AppSettings["UpdatesWebFileName"] ?? @"https://download.vendor.example/ZALBEVIO/ZALBEVIO.exe";
             WebVersionsPhp = @"https://download.vendor.example/ZALBEVIO/versions.php";
 
             LocalFileName = Assembly.GetEntryAssembly().Location;

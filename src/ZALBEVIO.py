@@ -22,7 +22,8 @@ CMD_PINS = 21
 CMD_NVDA_GESTURE = 30
 ID_NVDA = 2
 
-# Pin (dx, dy) of dots 1 to 8 inside a cell; cell n starts at pin column 2n of the top row.
+# Pin (dx, dy) of dots 1 to 8 inside a cell. Cells go two pin columns apart across the top four pin
+# rows; those that don't fit across go on in the next band of four rows, one free pin row below.
 DOTS = ((0, 0), (0, 1), (0, 2), (1, 0), (1, 1), (1, 2), (0, 3), (1, 3))
 
 # Gesture id (byte 0) -> NVDA script. Id 0 is routing, id 255 braille input.
@@ -82,16 +83,14 @@ class BrailleDisplayDriver(braille.BrailleDisplayDriver):
 		self._sock.close()
 
 	def display(self, cells):
-		countX = self._countX
-		pins = bytearray(countX * self._countY)
-		if self._countY >= 4:
-			for n, cell in enumerate(cells):
-				x = n * 2
-				if x + 1 >= countX:
-					break
-				for dot, (dx, dy) in enumerate(DOTS):
-					if cell & (1 << dot):
-						pins[dy * countX + x + dx] = 1
+		countX, countY = self._countX, self._countY
+		pins = bytearray(countX * countY)
+		perBand, bands = countX // 2, (countY + 1) // 5
+		for n, cell in enumerate(cells[:perBand * bands]):
+			band, column = divmod(n, perBand)
+			for dot, (dx, dy) in enumerate(DOTS):
+				if cell & (1 << dot):
+					pins[(band * 5 + dy) * countX + column * 2 + dx] = 1
 		self._send(CMD_PINS, pins)
 
 	def _send(self, command, payload):

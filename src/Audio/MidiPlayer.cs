@@ -65,16 +65,17 @@ namespace Ralnetec.ZALBEVIO.Audio
 		}
 
 		/// <summary>
-		/// Note on: the MIDI key is Note.Number + 20 (A0 = 1 here, 21 in MIDI).
+		/// Note on: the MIDI key is Note.Number + 20 (A0 = 1 here, 21 in MIDI). A key past MIDI
+		/// note 127 sends nothing.
 		/// </summary>
 		public void NoteDown(Channel channel, Note note)
 		{
-			Send(0x90, channel, note.Number + 20, 127);
+			if (note.Number + 20 <= 127) Send(0x90, channel, note.Number + 20, 127);
 		}
 
 		public void NoteUp(Channel channel, Note note)
 		{
-			Send(0x80, channel, note.Number + 20, 0);
+			if (note.Number + 20 <= 127) Send(0x80, channel, note.Number + 20, 0);
 		}
 
 		/// <summary>

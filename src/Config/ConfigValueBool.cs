@@ -51,7 +51,7 @@ namespace Ralnetec.ZALBEVIO.Config
             }
             else if (ID == ConfigValues.SoundDeviceMute)
             {
-                return Program.SoundDevices.DefaultDevice.Mute;
+                return Program.SoundDevices.DefaultDevice != null && Program.SoundDevices.DefaultDevice.Mute;
             }
             else if (ID == ConfigValues.ShowMousepointer)
             {
@@ -121,6 +121,7 @@ namespace Ralnetec.ZALBEVIO.Config
             }
             else if (ID == ConfigValues.SoundDeviceMute)
             {
+                if (Program.SoundDevices.DefaultDevice == null) return false;
                 Program.SoundDevices.DefaultDevice.Mute = value;
             }
             else if (ID == ConfigValues.ShowMousepointer)

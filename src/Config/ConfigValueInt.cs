@@ -40,7 +40,7 @@ namespace Ralnetec.ZALBEVIO.Config
             }
             else if (ID == ConfigValues.SoundDeviceVolume)
             {
-                return Program.SoundDevices.DefaultDevice.Volume;
+                return Program.SoundDevices.DefaultDevice == null ? 0 : Program.SoundDevices.DefaultDevice.Volume;
             }
             else if (ID == ConfigValues.MouseStep)
             {
@@ -76,7 +76,8 @@ namespace Ralnetec.ZALBEVIO.Config
 
         /// <summary>
         /// valueClip is always true, so out-of-range input is pulled to the nearest bound and the
-        /// else branch never runs. It returns false only for an unknown ID. For example, on Volume
+        /// else branch never runs. It returns false for an unknown ID, and for the volume while
+        /// there is no default sound device. For example, on Volume
         /// 0..100, 95 + 10 stores 100.
         /// </summary>
         public bool SetValue(int value)
@@ -102,6 +103,7 @@ namespace Ralnetec.ZALBEVIO.Config
             }
             else if (ID == ConfigValues.SoundDeviceVolume)
             {
+                if (Program.SoundDevices.DefaultDevice == null) return false;
                 Program.SoundDevices.DefaultDevice.Volume = value;
             }
             else if (ID == ConfigValues.MouseStep)

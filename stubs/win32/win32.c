@@ -257,8 +257,8 @@ int midiOutOpen(HANDLE *handle, uint32_t device, void *callback, void *instance,
 }
 int midiOutShortMsg(HANDLE handle, uint32_t message)
 {
-    fprintf(stderr, "midiOutShortMsg status=0x%02X data1=%u data2=%u\n", message & 0xFF, (message >> 8) & 0x7F,
-            (message >> 16) & 0x7F);
+    fprintf(stderr, "midiOutShortMsg status=0x%02X data1=%u data2=%u\n", message & 0xFF, (message >> 8) & 0xFF,
+            (message >> 16) & 0xFF);
     return 0;
 }
 int midiOutReset(HANDLE handle) { return 0; }

@@ -112,5 +112,24 @@ namespace Ralnetec.ZALBEVIO.Tests
 
 			Assert.Equal(new[] { "midiOutShortMsg " + program + " data2=0", "midiOutShortMsg " + noteOn + " data2=127" }, sent);
 		}
+
+		/// <summary>
+		/// A MIDI data byte is 0..127: note 107 (key 127) is the highest sent, the keys above it send nothing.
+		/// </summary>
+		[Fact]
+		public void NotesPastMidiKey127SendNothing()
+		{
+			TestApp.Start();
+			string[] sent = StandardError.Capture("midiOutShortMsg", delegate
+			{
+				foreach (Note note in new[] { (Note)107, (Note)108, Note.c8 })
+				{
+					Program.MidiPlayer.NoteDown(1, note);
+					Program.MidiPlayer.NoteUp(1, note);
+				}
+			});
+
+			Assert.Equal(new[] { "midiOutShortMsg status=0x90 data1=127 data2=127", "midiOutShortMsg status=0x80 data1=127 data2=0" }, sent);
+		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -40,6 +41,49 @@ namespace Ralnetec.ZALBEVIO.Tests
             finally
             {
                 File.Delete(addOn);
+            }
+        }
+
+        /// <summary>
+        /// The add-on's driver, run by python3 against the device's listener with the few NVDA modules it
+        /// imports stood in: 76 cells of all eight dots on the 76-pin-wide device fill two bands of four
+        /// pin rows, 38 cells each, with a free pin row between them.
+        /// </summary>
+        [Fact]
+        public void DriverPlacesCellsThatDontFitAcrossOnTheNextBand()
+        {
+            int port = TcpTests.Listen();
+            VirtualDeviceControl device = Program.VirtualDevice;
+            device.DeviceType = DeviceType.Hyperflat76x48;
+            string dir = Path.Combine(Path.GetTempPath(), "ZALBEVIO-driver-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                NVDAApllication.CreateAddOn(Path.Combine(dir, "a.nvda-addon"), "2022.1.0", 76);
+                using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "a.nvda-addon")))
+                    File.WriteAllText(Path.Combine(dir, "ZALBEVIO.py"), ReadEntry(zip, @"brailleDisplayDrivers\ZALBEVIO.py"));
+                File.WriteAllText(Path.Combine(dir, "braille.py"), "class BrailleDisplayDriver(object):\n\tdef terminate(self): pass\nclass BrailleDisplayGesture(object): pass\n");
+                File.WriteAllText(Path.Combine(dir, "brailleInput.py"), "class BrailleInputGesture(object): pass\n");
+                File.WriteAllText(Path.Combine(dir, "inputCore.py"), "class GlobalGestureMap(dict): pass\nclass NoInputGestureAction(Exception): pass\n");
+                File.WriteAllText(Path.Combine(dir, "logHandler.py"), "import logging\nlog = logging.getLogger()\n");
+                File.WriteAllText(Path.Combine(dir, "run.py"), string.Join("\n",
+                    "import sys, time, ZALBEVIO",
+                    "ZALBEVIO.PORT = " + port,
+                    "d = ZALBEVIO.BrailleDisplayDriver()",
+                    "while (d._countX, d._countY) != (76, 48): time.sleep(0.02)",
+                    "d.display([255] * d._get_numCells())",
+                    "time.sleep(0.5)",
+                    "d.terminate()", ""));
+                using (Process python = Process.Start(new ProcessStartInfo("python3", "run.py") { WorkingDirectory = dir, UseShellExecute = false }))
+                    Assert.True(python.WaitForExit(10000) && python.ExitCode == 0);
+
+                PinArray pins = device.PinArray;
+                Assert.True(pins[0, 0] && pins[75, 3] && pins[0, 5] && pins[75, 8]);
+                Assert.False(pins[0, 4] || pins[75, 4] || pins[0, 9]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
 

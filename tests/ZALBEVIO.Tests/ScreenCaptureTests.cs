@@ -219,5 +219,44 @@ namespace Ralnetec.ZALBEVIO.Tests
 			}
 			Assert.False(sc.ConfigMenuMode);
 		}
+
+		/// <summary>
+		/// With no default sound device (none under Mono) every top-level item is spoken on the walk
+		/// down, mute and volume read off / 0 and can't be changed, and the walk reaches the last item.
+		/// </summary>
+		[Fact]
+		public void ConfigMenuWalksToItsLastItemWithoutASoundDevice()
+		{
+			TestApp.Start();
+			ScreenCapture sc = Program.ScreenCapture;
+			DeviceKeyCollection keys = Program.VirtualDevice.Keys;
+			Assert.Null(Program.SoundDevices.DefaultDevice);
+			Thread.Sleep(500);
+			Press(keys.LGesture);
+			try
+			{
+				ConfigItemCollection items = sc.ConfigMenu.Items;
+				while (sc.ConfigMenu.SelectedItem != items[items.Count - 1])
+				{
+					Press(keys.LDown);
+					ConfigValue value = ((ConfigItemValue)sc.ConfigMenu.SelectedItem).Value;
+					if (value.ID == ConfigValues.SoundDeviceMute)
+					{
+						Press(keys.LSelect);
+						Assert.False(((ConfigValueBool)value).GetValue());
+					}
+					else if (value.ID == ConfigValues.SoundDeviceVolume)
+					{
+						Press(keys.LZoomUp);
+						Assert.Equal(0, ((ConfigValueInt)value).GetValue());
+					}
+				}
+			}
+			finally
+			{
+				Press(keys.LGesture);
+			}
+			Assert.False(sc.ConfigMenuMode);
+		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Ralnetec.ZALBEVIO.Tests
         /// <summary>
         /// Restarts the device's listener on a free port of 127.0.0.1 and returns the port.
         /// </summary>
-        private static int Listen()
+        internal static int Listen()
         {
             TestApp.Start();
             TcpIpListener listener = Program.VirtualDevice.TcpIpListener;

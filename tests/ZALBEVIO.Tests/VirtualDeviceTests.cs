@@ -153,7 +153,11 @@ namespace Ralnetec.ZALBEVIO.Tests
 			VirtualDeviceControl device = Device(DeviceType.BD40);
 			PageMain page = Page<PageMain>();
 
-			((TextBox)Field(page, "txtText")).Text = "a";
+			TextBox txtText = (TextBox)Field(page, "txtText");
+			// Mono's line feed reaches the device as the carriage return it splits lines on.
+			txtText.Text = "ab\ncd";
+			Assert.Equal("ab\rcd", device.Text);
+			txtText.Text = "a";
 			bool a = device.PinArray[0, 0] && !device.PinArray[1, 0];
 			Call(page, "btnAllOn_Click", null, EventArgs.Empty);
 			bool on = device.PinArray[1, 0] && device.PinArray[79, 3];
@@ -238,6 +242,10 @@ namespace Ralnetec.ZALBEVIO.Tests
 			{
 				Assert.True(dialog.Visible);
 				Assert.Equal(256, ((ListView)Field(dialog, "lv")).Items.Count);
+				// Closed by the user, the one dialog is only hidden and the link shows it again.
+				dialog.Close();
+				Call(view, "lblBrailleEncoding_LinkClicked", null, null);
+				Assert.True(dialog.Visible);
 			}
 			finally { dialog.Hide(); }
 		}
