@@ -1,7 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -67,7 +67,7 @@ namespace Ralnetec.ZALBEVIO.Tests
                 File.WriteAllText(Path.Combine(dir, "inputCore.py"), "class GlobalGestureMap(dict): pass\nclass NoInputGestureAction(Exception): pass\n");
                 File.WriteAllText(Path.Combine(dir, "logHandler.py"), "import logging\nlog = logging.getLogger()\n");
                 File.WriteAllText(Path.Combine(dir, "run.py"), string.Join("\n",
-                    "import sys, time, ZALBEVIO",
+                    "import time, ZALBEVIO",
                     "ZALBEVIO.PORT = " + port,
                     "d = ZALBEVIO.BrailleDisplayDriver()",
                     "while (d._countX, d._countY) != (76, 48): time.sleep(0.02)",
