@@ -50,6 +50,7 @@ namespace Ralnetec.ZALBEVIO
             int[] ia = GetProcessIds();
 
             ArrayList liResult = new ArrayList();
+            _windows = liResult;
             ArrayList liList = new ArrayList();
             // EnumWindows runs EnumWindowsProc once per top-level window before it returns, so
             // liList is complete by the loop below.
