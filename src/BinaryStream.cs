@@ -243,7 +243,7 @@ namespace Ralnetec.ZALBEVIO
         {
             if (bmp == null)
             {
-                Write((short)0);
+                Write((Int32)0);
             }
             else
             {
@@ -271,6 +271,8 @@ namespace Ralnetec.ZALBEVIO
         public Bitmap ReadBitmap()
         {
             int length = ReadInt32();
+            if (length == 0)
+                return null;
             MemoryStream ms = new MemoryStream(Data, Position, length);
             Position += length;
             return new Bitmap(ms);
