@@ -37,7 +37,7 @@ namespace Ralnetec.ZALBEVIO
 
         public static implicit operator Int64( BluetoothAddress bta ) { return bta._address; }
         public static implicit operator BluetoothAddress( Int64 address ) { return new BluetoothAddress( address ); }
-        public static implicit operator string( BluetoothAddress bta ) { return bta._address.ToString( ); }
+        public static implicit operator string( BluetoothAddress bta ) { return bta.ToString( ); }
         public static implicit operator BluetoothAddress( string address ) { return new BluetoothAddress( address ); }
 
         public static BluetoothAddress Parse( string s ) { return s == null ? null : new BluetoothAddress( s ); }
