@@ -28,15 +28,15 @@ namespace Ralnetec.ZALBEVIO
         /// </summary>
         public BluetoothClassOfDevice( int c )
         {
-            ServiceLimitedDiscoverableMode = ( c & 15 ) != 0;
-            ServicePositioning             = ( c & 18 ) != 0;
-            ServiceNetworking              = ( c & 19 ) != 0;
-            ServiceRendering               = ( c & 16 ) != 0;
-            ServiceCapturing               = ( c & 17 ) != 0;
-            ServiceObjectTransfer          = ( c & 22 ) != 0;
-            ServiceAudio                   = ( c & 23 ) != 0;
-            ServiceTelephony               = ( c & 20 ) != 0;
-            ServiceInformation             = ( c & 21 ) != 0;
+            ServiceLimitedDiscoverableMode = ( c & ( 1 << 13 ) ) != 0;
+            ServicePositioning             = ( c & ( 1 << 16 ) ) != 0;
+            ServiceNetworking              = ( c & ( 1 << 17 ) ) != 0;
+            ServiceRendering               = ( c & ( 1 << 18 ) ) != 0;
+            ServiceCapturing               = ( c & ( 1 << 19 ) ) != 0;
+            ServiceObjectTransfer          = ( c & ( 1 << 20 ) ) != 0;
+            ServiceAudio                   = ( c & ( 1 << 21 ) ) != 0;
+            ServiceTelephony               = ( c & ( 1 << 22 ) ) != 0;
+            ServiceInformation             = ( c & ( 1 << 23 ) ) != 0;
 
             // Bits 8 to 12 hold the major class, so Major is 0 to 31. Example: c = 0x5A020C gives
             // 0x5A02 & 0x1f = 2, which is Phone.
