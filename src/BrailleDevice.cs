@@ -110,6 +110,7 @@ namespace Ralnetec.ZALBEVIO
 
 		protected int _cbRead;
 		protected IntPtr _ptRead;
+		private readonly object _readLock = new object();
 
 		protected long _hbKeysBefore;
 
@@ -212,10 +213,13 @@ namespace Ralnetec.ZALBEVIO
 				_hDevice = INVALID_HANDLE_VALUE;
 			}
 
-			if (_ptRead != IntPtr.Zero)
+			lock (_readLock)
 			{
-				Marshal.FreeHGlobal(_ptRead);
-				_ptRead = IntPtr.Zero;
+				if (_ptRead != IntPtr.Zero)
+				{
+					Marshal.FreeHGlobal(_ptRead);
+					_ptRead = IntPtr.Zero;
+				}
 			}
 
 			if (_btStream != null)
@@ -1190,8 +1194,7 @@ namespace Ralnetec.ZALBEVIO
 			// more cells than that would overrun this buffer.
 			byte[] ba = new byte[256];
 
-			// _doFlushDelay is never cleared here, so the delay command is repeated on every write
-			// pass while it stays set.
+			// _doFlushDelay is cleared once the delay command has been written.
 			if (_doFlushDelay)
 			{
 				// The delay command is written before any pin data in the same pass so the device
@@ -1203,6 +1206,7 @@ namespace Ralnetec.ZALBEVIO
 				_btStream.Flush();
 				SentBytes += 3;
 				SentPackages++;
+				_doFlushDelay = false;
 			}
 
 			if (_doFlush)
@@ -1993,6 +1997,7 @@ namespace Ralnetec.ZALBEVIO
 					Debug.Print("Write Error! {0} {1}", iError, strError);
 				}
 			}
+			CloseHandle(_overlapped.hEvent);
 		}
 		#endregion
 
@@ -2006,7 +2011,8 @@ namespace Ralnetec.ZALBEVIO
 					if (IsConnected())
 					{
 						if (ConnectionType == ConnectionType.HID)
-							ThreadRead_HID();
+							lock (_readLock)
+								ThreadRead_HID();
 						else if (ConnectionType == ConnectionType.BT_Hyperflat)
 							ThreadRead_BT();
 						else if (ConnectionType == ConnectionType.BT_Tactile2D)
@@ -2187,6 +2193,7 @@ namespace Ralnetec.ZALBEVIO
 
 		protected void ThreadRead_HID()
 		{
+			if (_ptRead == IntPtr.Zero) return;
 			OVERLAPPED _readOverlapped = new OVERLAPPED();
 			_readOverlapped.hEvent = CreateEvent(IntPtr.Zero, false, false, string.Empty);
 
@@ -2206,6 +2213,7 @@ namespace Ralnetec.ZALBEVIO
 					if (WaitForSingleObject(_readOverlapped.hEvent, 100) == 258)    //    WAIT_TIMEOUT
 					{
 						CancelIo(_hDevice);
+						CloseHandle(_readOverlapped.hEvent);
 						return;
 					}
 					if (GetOverlappedResult(_hDevice, ref _readOverlapped, out len, true))
@@ -2220,6 +2228,7 @@ namespace Ralnetec.ZALBEVIO
 					Debug.Print("ReadFile: ERROR {0} {1}", iError, strError);
 				}
 			}
+			CloseHandle(_readOverlapped.hEvent);
 		}
 
 		protected void ThreadRead_HID_2(int len)
