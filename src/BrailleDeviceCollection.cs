@@ -79,10 +79,11 @@ namespace Ralnetec.ZALBEVIO
             {
                 try
                 {
-                    // The list is enumerated while the search threads may add to it, so a changed
-                    // collection can throw here; the pass is then skipped and retried after the
-                    // sleep.
-                    foreach (BrailleDevice d1 in _devices)
+                    // The list is copied under its lock, so the search threads can add to it while
+                    // the copy is walked.
+                    BrailleDevice[] snapshot;
+                    lock (_devices.SyncRoot) snapshot = (BrailleDevice[])_devices.ToArray(typeof(BrailleDevice));
+                    foreach (BrailleDevice d1 in snapshot)
                     {
 
                         if (d1.Reconnect || d1.DoConnect)
@@ -176,7 +177,10 @@ namespace Ralnetec.ZALBEVIO
                         string path = Marshal.PtrToStringAnsi(pDevicePath);
                         if (path.StartsWith(prefix))
                         {
-                            BrailleDevice d = Find(path);
+                            BrailleDevice d;
+                            lock (_devices.SyncRoot)
+                            {
+                            d = Find(path);
                             if (d == null)
                             {
                                 // The friendly name is looked up here, but the device is created
@@ -185,6 +189,7 @@ namespace Ralnetec.ZALBEVIO
                                 d = new BrailleDevice(path, path);
                                 d.Reconnect = false;
                                 _devices.Add(d);
+                            }
                             }
                             d.Name = path;
                             d.UsbPort = GetUsbPort(hDevInfo, index);
@@ -395,7 +400,10 @@ namespace Ralnetec.ZALBEVIO
                 string namesmall;
 
                 // Devices are keyed by the text form of their Bluetooth address.
-                BrailleDevice d = Find(key);
+                BrailleDevice d;
+                lock (_devices.SyncRoot)
+                {
+                d = Find(key);
                 if (d == null)
                 {
                     d = new BrailleDevice(key, btInfo.szName);
@@ -454,6 +462,7 @@ namespace Ralnetec.ZALBEVIO
                         d.ConnectionType = ConnectionType.BT_Unknown;
                         d.DeviceFamily = BrailleDeviceFamily.Unknown;                                               
                     }
+                }
                 }
                 d.CommunicationType = CommunicationType.BT;
                 d.Name = btInfo.szName;
@@ -554,12 +563,16 @@ namespace Ralnetec.ZALBEVIO
                         if (i.DeviceClass == "FTDIBUS" || 
                             i.DeviceClass == "USB" )
                         {
-                            BrailleDevice d = Find(i.PortName);
+                            BrailleDevice d;
+                            lock (_devices.SyncRoot)
+                            {
+                            d = Find(i.PortName);
                             if (d == null)
                             {
                                 d = new BrailleDevice(i.PortName, i.FriendlyName);
                                 d.Reconnect = false;
                                 _devices.Add(d);
+                            }
                             }
                             d.Name = i.FriendlyName;
                             d.CommunicationType = CommunicationType.COM;
@@ -584,7 +597,7 @@ namespace Ralnetec.ZALBEVIO
 
         public IEnumerator GetEnumerator()
         {
-            return _devices.GetEnumerator();
+            lock (_devices.SyncRoot) return new ArrayList(_devices).GetEnumerator();
         }
 
         public int Count
@@ -602,9 +615,12 @@ namespace Ralnetec.ZALBEVIO
         /// </summary>
         public BrailleDevice Find(string key)
         {
+            lock (_devices.SyncRoot)
+            {
             foreach (BrailleDevice d in _devices)
             {
                 if (d.Key == key) return d;
+            }
             }
             return null;
         }
@@ -613,12 +629,12 @@ namespace Ralnetec.ZALBEVIO
 
         public int Add(BrailleDevice device)
         {
-            return _devices.Add(device);
+            lock (_devices.SyncRoot) return _devices.Add(device);
         }
 
         public void Remove(BrailleDevice device)
         {
-            _devices.Remove(device);
+            lock (_devices.SyncRoot) _devices.Remove(device);
         }
 
         public override string ToString()
@@ -628,7 +644,7 @@ namespace Ralnetec.ZALBEVIO
 
         public void Flush()
         {
-            foreach (BrailleDevice d in _devices)
+            foreach (BrailleDevice d in this)
             {
                 d.Flush();
             }
