@@ -37,8 +37,8 @@ namespace Ralnetec.ZALBEVIO {
       #region Internal Variables
 
       /// <summary>
-      /// Tracks the drop-down state for key handling; the DroppedDown setter writes it, the
-      /// drop-down's own Closed event does not.
+      /// Tracks the drop-down state for key handling; the DroppedDown setter, OnMouseDown and the
+      /// drop-down's own Closed event write it.
       /// </summary>
       protected bool _dropedDown;
       protected int _dropDownHeight;
@@ -119,6 +119,7 @@ namespace Ralnetec.ZALBEVIO {
       private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
       {
          _dtDropDownClosed = DateTime.Now;
+         _dropedDown = false;
       }
 
       /// <summary>
@@ -157,9 +158,8 @@ namespace Ralnetec.ZALBEVIO {
          if (e.Node.Level == 0)
             return;
 
-         // OnMouseDown with null arguments reopens the drop-down unless it closed within the last
-         // 10 ms.
-         OnMouseDown(null);
+         // Closes the drop-down, also when the clicked item was already selected.
+         DroppedDown = false;
          Invalidate();
       }
 
@@ -263,11 +263,14 @@ namespace Ralnetec.ZALBEVIO {
          { 
             return _dropedDown;
          }
-         // Every assignment goes through OnMouseDown, so it shows the drop-down when the last
-         // close was more than 10 ms ago, whatever value is assigned.
+         // Assigning true shows the drop-down when the last close was more than 10 ms ago;
+         // assigning false closes it.
          set
          {
-            OnMouseDown(null);
+            if (value)
+               OnMouseDown(null);
+            else
+               dropDown.Close();
             _dropedDown = value;
          }
       }
@@ -319,7 +322,7 @@ namespace Ralnetec.ZALBEVIO {
                if (tn.NextNode == null)
                {
                   // tn.Parent is null for a childless root node.
-                  return tn.Parent.NextNode;
+                  return tn.Parent == null ? null : tn.Parent.NextNode;
                }
                else
                {
@@ -330,7 +333,7 @@ namespace Ralnetec.ZALBEVIO {
             {
                if (tn.PrevNode == null)
                {
-                  return tn.Parent.PrevNode;
+                  return tn.Parent == null ? null : tn.Parent.PrevNode;
                }
                else
                {
@@ -420,6 +423,8 @@ namespace Ralnetec.ZALBEVIO {
             // control.
             dropDown.Show(this, new Point(0, this.Height));
             tv.Focus();
+            // Mono selects the tree's node when it first shows it, which closes it again at once.
+            _dropedDown = dropDown.Visible;
          }
       }
 
