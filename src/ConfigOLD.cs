@@ -123,7 +123,7 @@ namespace Ralnetec.ZALBEVIO
                 // its own try and returns false, so the defaults stay in effect.
                 if (!fi.Exists)
                 {
-                    fi.Create();
+                    fi.Create().Close();
                 }
 
                 // PinMovies.dat
@@ -254,9 +254,8 @@ namespace Ralnetec.ZALBEVIO
             SerialTouchActive = false;
             SerialTouchName = "";
 
-            // Null here means no VCP port has been chosen. Save does not write this field or
-            // VCPStartListener, so Load can only take them from an attribute that is already in
-            // the file.
+            // Null here means no VCP port has been chosen. Save writes this field only when it is
+            // not null, so a missing attribute keeps this default on Load.
             VCPPortName = null;
             VCPStartListener = false;
             VCPManufacturer = DeviceManufacturer.None;
@@ -698,8 +697,7 @@ namespace Ralnetec.ZALBEVIO
                 {
                     ac = ni.Attributes;
                     // Clears the old attributes so that settings no longer written do not linger.
-                    // It also drops VCPPortName and VCPStartListener, which this method does not
-                    // write back.
+                    // Every setting that should persist is written back below.
                     ac.RemoveAll();
                 }
 
@@ -794,6 +792,18 @@ namespace Ralnetec.ZALBEVIO
 
                 a = doc.CreateAttribute("VCPManufacturer");
                 a.Value = ((Int32)VCPManufacturer).ToString();
+                ac.Append(a);
+
+                // VCP
+                if (VCPPortName != null)
+                {
+                    a = doc.CreateAttribute("VCPPortName");
+                    a.Value = VCPPortName;
+                    ac.Append(a);
+                }
+
+                a = doc.CreateAttribute("VCPStartListener");
+                a.Value = VCPStartListener.ToString();
                 ac.Append(a);
 
 
