@@ -71,11 +71,9 @@ namespace Ralnetec.ZALBEVIO
 
             // The column's Index picks the same cell in both rows, so Column must be set before
             // any sort starts.
-            object firstValue = first.Cells[_column.Index].Value;
-            object secondValue = second.Cells[_column.Index].Value;
             // An empty cell of an unbound grid holds null: it is taken as the DBNull of a bound one.
-            if (firstValue == null) firstValue = System.DBNull.Value;
-            if (secondValue == null) secondValue = System.DBNull.Value;
+            object firstValue = first.Cells[_column.Index].Value ?? System.DBNull.Value;
+            object secondValue = second.Cells[_column.Index].Value ?? System.DBNull.Value;
 
             int result = 0; // result of comparing 
 
