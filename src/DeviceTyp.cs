@@ -187,8 +187,8 @@ namespace Ralnetec.ZALBEVIO
 			// The ID is the series value OR-ed with the model number. Numbers must not use bits
 			// the series values use, or IDs could collide or change series.
 			_id = (int) _serie | number;
-			// Bit 64 of the combined ID alone decides IsFlatSerie.
-			_isFlatSerie = ((_id & 64) != 0);
+			// Bit 1024 of the model number alone decides IsFlatSerie.
+			_isFlatSerie = ((number & 1024) != 0);
 			_cellCountX = cellCountX;
 			_cellCountY = cellCountY;
 			_hasTouches = hasTouches;
