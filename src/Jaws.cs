@@ -62,6 +62,7 @@ namespace Ralnetec.ZALBEVIO
         {
         // Find JAWS in the highest version
         double version = 0;
+        string folder = null;
         // Folder names are parsed with the invariant culture, so "17.0" reads as 17 regardless of
         // the UI language. Names that are not numbers are skipped.
         foreach (DirectoryInfo directory in root.GetDirectories())
@@ -70,13 +71,17 @@ namespace Ralnetec.ZALBEVIO
           if (double.TryParse(directory.Name, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
             {
             if (value > version)
+              {
               version = value;
+              folder = directory.Name;
+              }
             }
           }
 
-        // The version is written back with one decimal, so a folder named "17" is looked up as
-        // "17.0". Only a folder whose name has that form yields an existing exe.
-        string exe = string.Format(CultureInfo.InvariantCulture, "{0}{1:0.0}\\jfw.exe", root.FullName, version);
+        // The exe is looked up in the folder of the highest version, using the folder name as found
+        // on disk, so a folder named "17" is looked up as "17".
+        string exe = string.Format(CultureInfo.InvariantCulture, "{0}{1}\\jfw.exe", root.FullName,
+          folder ?? version.ToString("0.0", CultureInfo.InvariantCulture));
 
         if (File.Exists(exe))
           {
