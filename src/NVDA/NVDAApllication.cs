@@ -84,11 +84,16 @@ namespace Ralnetec.ZALBEVIO.NVDA
                 IsRunning = true;
                 if (fnn != InstalledExe.FullName)
                 {
+                    if (PortableExe == null || PortableExe.FullName != fnn)
+                    {
+                        PortableDriver = null;
+                        PortableIni = null;
+                    }
                     PortableExe = new FileInfo(fnn);
                 }
             }
-            // Driver and ini paths come from the first PortableExe seen. They are not rebuilt
-            // later when a running copy changes PortableExe.
+            // Driver and ini paths follow PortableExe. They are rebuilt when a running copy
+            // changes PortableExe.
             if (PortableExe == null)
                 PortableExe = new FileInfo(@"S:\NVDA\Portable Version 2018.3.2\nvda.exe");
             else
@@ -170,7 +175,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
             // "X.40".
             sb.AppendFormat("version = {0}.{1}\r", Program.Version, numCells);
             sb.AppendFormat("author = \"Sample Developer <developer@vendor.example>, Vendor\"\r");
-            sb.AppendFormat("description = \"\"Tcp-IP connection with ZALBEVIO\"\"\r");
+            sb.AppendFormat("description = \"Tcp-IP connection with ZALBEVIO\"\r");
             sb.AppendFormat("url = https://download.vendor.example/ZALBEVIO/NVDA/\r");
             sb.AppendFormat("docFileName = readme.html\r");
             sb.AppendFormat("minimumNVDAVersion = 2017.3.0\r");

@@ -33,6 +33,7 @@ namespace Ralnetec.ZALBEVIO.Tests
                     string manifest = ReadEntry(zip, "manifest.ini");
                     Assert.Contains(string.Format("version = {0}.40\r", Program.Version), manifest);
                     Assert.EndsWith("lastTestedNVDAVersion = 2022.1.0", manifest);
+                    Assert.Contains("\rdescription = \"Tcp-IP connection with ZALBEVIO\"\r", manifest);
                     string driver = ReadEntry(zip, @"brailleDisplayDrivers\ZALBEVIO.py");
                     Assert.Contains("self._numCells = 40\n", driver);
                     Assert.Contains("class BrailleDisplayDriver(braille.BrailleDisplayDriver):", driver);
