@@ -346,18 +346,18 @@ namespace Ralnetec.ZALBEVIO
             Point = new NVDAGesture('.', "3");
             Slash = new NVDAGesture('/', "256");
 
-            // These gestures pass 'x' as their character, which is the same character given to the
-            // lowercase x gesture. Only their dot patterns differ from one another.
-            D0 = new NVDAGesture('x', "346");
-            D1 = new NVDAGesture('x', "16");
-            D2 = new NVDAGesture('x', "126");
-            D3 = new NVDAGesture('x', "146");
-            D4 = new NVDAGesture('x', "1456");
-            D5 = new NVDAGesture('x', "156");
-            D6 = new NVDAGesture('x', "1246");
-            D7 = new NVDAGesture('x', "12456");
-            D8 = new NVDAGesture('x', "1256");
-            D9 = new NVDAGesture('x', "246");
+            // These gestures pass their own digit as their character, and each has its own dot
+            // pattern.
+            D0 = new NVDAGesture('0', "346");
+            D1 = new NVDAGesture('1', "16");
+            D2 = new NVDAGesture('2', "126");
+            D3 = new NVDAGesture('3', "146");
+            D4 = new NVDAGesture('4', "1456");
+            D5 = new NVDAGesture('5', "156");
+            D6 = new NVDAGesture('6', "1246");
+            D7 = new NVDAGesture('7', "12456");
+            D8 = new NVDAGesture('8', "1256");
+            D9 = new NVDAGesture('9', "246");
 
             Colon = new NVDAGesture(':', "25");
             Semicolon = new NVDAGesture(';', "23");
