@@ -49,7 +49,7 @@ namespace Ralnetec.ZALBEVIO
 			{
 				// A duplicate key combination keeps the first gesture and breaks into an attached
 				// debugger instead of replacing it.
-				System.Diagnostics.Debugger.Break();
+				if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
 			}
 			else _list.Add(hash,gesture);
 		}
