@@ -789,6 +789,7 @@ namespace Ralnetec.ZALBEVIO
 					width = value * 100f;
 					graphics.FillRectangle(brush, x, y, width, height);
 				}
+				e.Handled = true;
 			}
 		}
 
