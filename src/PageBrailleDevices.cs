@@ -516,12 +516,12 @@ namespace Ralnetec.ZALBEVIO
 				else if (e.ColumnIndex == 15)
 				{
 					BrailleDevice bd = (BrailleDevice)dgv[0, e.RowIndex].Value;
-					bd.OffsetX = (int)dgv[15, e.RowIndex].Value;
+					if (dgv[15, e.RowIndex].Value is int) bd.OffsetX = (int)dgv[15, e.RowIndex].Value;
 				}
 				else if (e.ColumnIndex == 16)
 				{
 					BrailleDevice bd = (BrailleDevice)dgv[0, e.RowIndex].Value;
-					bd.OffsetY = (int)dgv[16, e.RowIndex].Value;
+					if (dgv[16, e.RowIndex].Value is int) bd.OffsetY = (int)dgv[16, e.RowIndex].Value;
 				}
 			}
 		}

@@ -115,6 +115,9 @@ namespace Ralnetec.ZALBEVIO.Tests
 			Assert.Equal("old comment", page.dgvBrailleDevices[3, 0].Value);
 			page.dgvBrailleDevices[3, 0].Value = "new comment";
 			Assert.Equal("new comment", device.Comment);
+			// A cleared offset cell holds DBNull: the offset stays.
+			page.dgvBrailleDevices[15, 0].Value = DBNull.Value;
+			Assert.Equal(2, device.OffsetX);
 
 			form.SaveSettings();
 			BrailleDevice reloaded = new BrailleDeviceCollection().Find(key);
