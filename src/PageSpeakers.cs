@@ -482,19 +482,19 @@ namespace Ralnetec.ZALBEVIO
 				// The cast truncates toward zero. A rate of 1.3 gives 2.6, which becomes 2, so the
 				// slider shows 1.0. Values on the 0.5 grid map back exactly.
 				Program.RefreshControl(sldRate0, (int)(speaker.RateEN * fRate));
-				Program.RefreshControl(sldVolume0, (int)(speaker.VolumeEN * fVolume));
+				Program.RefreshControl(sldVolume0, (int)Math.Round(speaker.VolumeEN * fVolume));
 				Program.RefreshControl(sldPitch0, (int)(speaker.PitchEN * fPitch));
 
 				speaker = Program.Speakers.SpeakerDevice;
 				RefreshControl(cboVoice1, speaker.VoiceEN);
 				Program.RefreshControl(sldRate1, (int)(speaker.RateEN * fRate));
-				Program.RefreshControl(sldVolume1, (int)(speaker.VolumeEN * fVolume));
+				Program.RefreshControl(sldVolume1, (int)Math.Round(speaker.VolumeEN * fVolume));
 				Program.RefreshControl(sldPitch1, (int)(speaker.PitchEN * fPitch));
 
 				speaker = Program.Speakers.SpeakerOther;
 				RefreshControl(cboVoice2, speaker.VoiceEN);
 				Program.RefreshControl(sldRate2, (int)(speaker.RateEN * fRate));
-				Program.RefreshControl(sldVolume2, (int)(speaker.VolumeEN * fVolume));
+				Program.RefreshControl(sldVolume2, (int)Math.Round(speaker.VolumeEN * fVolume));
 				Program.RefreshControl(sldPitch2, (int)(speaker.PitchEN * fPitch));
 			}
 			else if (Language.Current == Languages.de)
@@ -502,19 +502,19 @@ namespace Ralnetec.ZALBEVIO
 				speaker = Program.Speakers.SpeakerUIA;
 				RefreshControl(cboVoice0, speaker.VoiceDE);
 				Program.RefreshControl(sldRate0, (int)(speaker.RateDE * fRate));
-				Program.RefreshControl(sldVolume0, (int)(speaker.VolumeDE * fVolume));
+				Program.RefreshControl(sldVolume0, (int)Math.Round(speaker.VolumeDE * fVolume));
 				Program.RefreshControl(sldPitch0, (int)(speaker.PitchDE * fPitch));
 
 				speaker = Program.Speakers.SpeakerDevice;
 				RefreshControl(cboVoice1, speaker.VoiceDE);
 				Program.RefreshControl(sldRate1, (int)(speaker.RateDE * fRate));
-				Program.RefreshControl(sldVolume1, (int)(speaker.VolumeDE * fVolume));
+				Program.RefreshControl(sldVolume1, (int)Math.Round(speaker.VolumeDE * fVolume));
 				Program.RefreshControl(sldPitch1, (int)(speaker.PitchDE * fPitch));
 
 				speaker = Program.Speakers.SpeakerOther;
 				RefreshControl(cboVoice2, speaker.VoiceDE);
 				Program.RefreshControl(sldRate2, (int)(speaker.RateDE * fRate));
-				Program.RefreshControl(sldVolume2, (int)(speaker.VolumeDE * fVolume));
+				Program.RefreshControl(sldVolume2, (int)Math.Round(speaker.VolumeDE * fVolume));
 				Program.RefreshControl(sldPitch2, (int)(speaker.PitchDE * fPitch));
 			}
 			else if (Language.Current == Languages.es)
@@ -522,19 +522,19 @@ namespace Ralnetec.ZALBEVIO
 				speaker = Program.Speakers.SpeakerUIA;
 				RefreshControl(cboVoice0, speaker.VoiceES);
 				Program.RefreshControl(sldRate0, (int)(speaker.RateES * fRate));
-				Program.RefreshControl(sldVolume0, (int)(speaker.VolumeES * fVolume));
+				Program.RefreshControl(sldVolume0, (int)Math.Round(speaker.VolumeES * fVolume));
 				Program.RefreshControl(sldPitch0, (int)(speaker.PitchES * fPitch));
 
 				speaker = Program.Speakers.SpeakerDevice;
 				RefreshControl(cboVoice1, speaker.VoiceES);
 				Program.RefreshControl(sldRate1, (int)(speaker.RateES * fRate));
-				Program.RefreshControl(sldVolume1, (int)(speaker.VolumeES * fVolume));
+				Program.RefreshControl(sldVolume1, (int)Math.Round(speaker.VolumeES * fVolume));
 				Program.RefreshControl(sldPitch1, (int)(speaker.PitchES * fPitch));
 
 				speaker = Program.Speakers.SpeakerOther;
 				RefreshControl(cboVoice2, speaker.VoiceES);
 				Program.RefreshControl(sldRate2, (int)(speaker.RateES * fRate));
-				Program.RefreshControl(sldVolume2, (int)(speaker.VolumeES * fVolume));
+				Program.RefreshControl(sldVolume2, (int)Math.Round(speaker.VolumeES * fVolume));
 				Program.RefreshControl(sldPitch2, (int)(speaker.PitchES * fPitch));
 			}
 
