@@ -197,6 +197,7 @@ namespace Ralnetec.ZALBEVIO {
 		/// account.
 		/// </summary>
 		public void DrawBrailleChar(int x, int y, char c) {
+			if (x < 0 || y < 0 || x + 2 > this.Width || y + 4 > this.Height) { return; }
 			AllPins.DrawBrailleChar(X + x, Y + y, c);
 		}
 
