@@ -201,7 +201,12 @@ namespace Ralnetec.ZALBEVIO
 		/// </summary>
 		public void TogglePin(int x, int y)
 		{
-			this[x, y] = !(this[x, y]);
+			// The getter reads the stored pin, so x, y are mapped here as the setter maps them.
+			int x1 = x, y1 = y;
+			if (_workingPosition == Position.Rear) { x1 = _countX - 1 - x; y1 = _countY - 1 - y; }
+			else if (_workingPosition == Position.Left) { x1 = _countX - 1 - y; y1 = x; }
+			else if (_workingPosition == Position.Right) { x1 = y; y1 = _countY - 1 - x; }
+			this[x, y] = !(this[x1, y1]);
 		}
 
 		/// <summary>
@@ -313,11 +318,13 @@ namespace Ralnetec.ZALBEVIO
 				SizeF fsizetemp = g.MeasureString(text, ftemp);
 				if (fsizetemp.Width < width && fsizetemp.Height < height)
 				{
+					if (f != null) f.Dispose();
 					f = ftemp;
 					fSize = fsizetemp;
 				}
 				else
 				{
+					ftemp.Dispose();
 					break;
 				}
 			}
@@ -338,6 +345,9 @@ namespace Ralnetec.ZALBEVIO
 					}
 				}
 			}
+			if (f != null) f.Dispose();
+			g.Dispose();
+			b.Dispose();
 		}
 
 
