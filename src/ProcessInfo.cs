@@ -8,6 +8,7 @@ namespace Ralnetec.ZALBEVIO
         private const int PROCESS_TERMINATE = 0x0001;
         private const int PROCESS_QUERY_INFORMATION = 0x0400;
         private const int PROCESS_QUERY_LIMITED_INFORMATION = 0x1000;
+        private const int PROCESS_VM_READ = 0x0010;
 
         [DllImport("Psapi.dll")]
         private static extern bool EnumProcesses(IntPtr pProcessIds, int cb, out int pBytesReturned);
@@ -65,9 +66,9 @@ namespace Ralnetec.ZALBEVIO
                     {
                         int dwProcessId = Marshal.ReadInt32(ptrProcessIds, offset);
                         offset += 4;
-                        // Processes that refuse limited query access get a zero handle and are
-                        // skipped.
-                        IntPtr hProcess = OpenProcess(PROCESS_QUERY_LIMITED_INFORMATION, false, dwProcessId);
+                        // Processes that refuse query and memory-read access get a zero handle and
+                        // are skipped.
+                        IntPtr hProcess = OpenProcess(PROCESS_QUERY_INFORMATION | PROCESS_VM_READ, false, dwProcessId);
                         if (hProcess != IntPtr.Zero)
                         {
                             int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrLen, maxLen);
@@ -111,7 +112,7 @@ namespace Ralnetec.ZALBEVIO
                     {
                         int dwProcessId = Marshal.ReadInt32(ptrProcessIds, offset);
                         offset += 4;
-                        IntPtr hProcess = OpenProcess(PROCESS_QUERY_LIMITED_INFORMATION, false, dwProcessId);
+                        IntPtr hProcess = OpenProcess(PROCESS_QUERY_INFORMATION | PROCESS_VM_READ, false, dwProcessId);
                         if (hProcess != IntPtr.Zero)
                         {
                             int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrLen, maxLen);
