@@ -64,9 +64,15 @@ namespace Ralnetec.ZALBEVIO
 
             // read the content
             byte[] buf = new byte[len];
-            // Read may return fewer bytes than requested. Such a frame is rejected rather than
-            // completed.
-            int l = com.Read(buf, 0, len);
+            // Read may return fewer bytes than requested, so it is repeated until the data is
+            // complete.
+            int l = 0;
+            while (l < len)
+            {
+                int n = com.Read(buf, l, len - l);
+                if (n <= 0) break;
+                l += n;
+            }
 
             if (l != len)
                 return null;

@@ -24,6 +24,7 @@ namespace Ralnetec.ZALBEVIO
 		protected int _lastBrailleKeys; // Last send braille key value
 		protected int _lastKeys; // Last send key value
 		protected int _lastIAB; // Bit combination of last send IAB key (L1 - L10, R1 - R10)
+		private bool _disposed;
 
 
 		public SerialConnector()
@@ -42,12 +43,14 @@ namespace Ralnetec.ZALBEVIO
 		}
 		public void Dispose()
 		{
+			_disposed = true;
+			this.Active = false;
 			this.Close();
 		}
 
 		protected void Thread_Run()
 		{
-			while (true)
+			while (!_disposed)
 			{
 				// Exceptions are logged and swallowed so the loop keeps polling.
 				try
@@ -70,6 +73,7 @@ namespace Ralnetec.ZALBEVIO
 					_thread.Sleep(1000);
 				}
 			}
+			this.Close();
 		}
 		protected void Thread_OpenPort()
 		{
@@ -180,6 +184,10 @@ namespace Ralnetec.ZALBEVIO
 			{
 				SendIAB(iabCode);
 			}
+			else
+			{
+				_lastIAB = 0;
+			}
 
 			// Merge other key bits
 			int code2 = 0;
@@ -263,7 +271,13 @@ namespace Ralnetec.ZALBEVIO
 
 			// > Read data
 			byte[] data = new byte[length];
-			int count = Read(data, 0, length);
+			int count = 0;
+			while (count < length)
+			{
+				int n = Read(data, count, length - count);
+				if (n <= 0) break;
+				count += n;
+			}
 			if (count != length) return;
 
 			// > Wait for stop character

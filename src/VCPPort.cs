@@ -267,6 +267,8 @@ namespace Ralnetec.ZALBEVIO
             if (!_com.IsOpen) return;
             if (value == _lastIAB) return;
             _lastIAB = value;
+            // 0 marks the release, so the next press of the same key is sent again.
+            if (value == 0) return;
             byte[] ba = new byte[8];
             ba[0] = 2;
             ba[1] = 0;
