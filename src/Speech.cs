@@ -23,7 +23,6 @@ namespace Ralnetec.ZALBEVIO
         public void Dispose()
         {
             _synth.SpeakAsyncCancelAll();
-            _synth = null;
         }
 
         /// <summary>
