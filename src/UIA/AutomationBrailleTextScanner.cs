@@ -79,6 +79,7 @@ namespace Ralnetec.ZALBEVIO.UIA
                 return false;
 
             IUIAutomationTextPattern textPattern = (IUIAutomationTextPattern)Marshal.GetObjectForIUnknown(pointer);
+            Marshal.Release(pointer);
 
             Point capturePosition = _scanner.ScreenCapture.CapturePosition;
             Point mousePosition = _scanner.ScreenCapture.MousePosition;
@@ -217,6 +218,7 @@ namespace Ralnetec.ZALBEVIO.UIA
                     ch = '\0';
                     // Copies a single UTF-16 code unit, 2 bytes.
                     WinApi.RtlMoveMemory(ref ch, ptr, 2);
+                    Marshal.FreeBSTR(ptr);
                     if (ch >= ' ')
                         return ch;
                 }
@@ -295,7 +297,7 @@ namespace Ralnetec.ZALBEVIO.UIA
                         return rect;
                     }
                 }
-                else
+                else if (Debugger.IsAttached)
                     Debugger.Break();
             }
             return new RECT();
