@@ -47,7 +47,6 @@ namespace Ralnetec.ZALBEVIO.UIA {
         [return: MarshalAs(UnmanagedType.I4)]
         new Int32 ElementFromHandle(
             IntPtr hwnd,
-            IntPtr el2,
             [MarshalAs(UnmanagedType.IUnknown)] out IntPtr element);
 
         /// <summary>
