@@ -3,7 +3,7 @@ namespace Ralnetec.ZALBEVIO.UIA
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	[Guid("A5EF9861-A511-45E7-BCCF-5CA5A2A605D2")]
+	[Guid("5ED5202E-B2AC-47A6-B638-4B0BF140D78E")]
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[ComVisible(true)]
