@@ -168,7 +168,8 @@ namespace Ralnetec.ZALBEVIO
 
 		public IEnumerator GetEnumerator()
 		{
-			return _windows.Values.GetEnumerator();
+			lock (_windows.SyncRoot)
+				return new ArrayList(_windows.Values).GetEnumerator();
 		}
 
 		/// <summary>
@@ -191,6 +192,7 @@ namespace Ralnetec.ZALBEVIO
 				Marshal.FreeHGlobal(ptr);
 
 				//Delete old windows
+				lock (_windows.SyncRoot)
 				if (_windows.Count > 0) 
 				{
 					// Keys are gathered first and removed afterwards, because a Hashtable cannot
@@ -228,6 +230,7 @@ namespace Ralnetec.ZALBEVIO
 			//
 			// Create or retrieve window object
 			//
+			lock (_windows.SyncRoot)
 			if (!_windows.ContainsKey(hWnd)) 
 			{
 				window = new Window(hWnd);
@@ -248,7 +251,7 @@ namespace Ralnetec.ZALBEVIO
 			//
 			// Retrieve title
 			//
-			int len = GetWindowTextW(hWnd, ptr, cb);
+			int len = GetWindowTextW(hWnd, ptr, cb / 2);
 			// The returned length counts characters, not bytes, and is used as the string length
 			// so stale buffer contents are not read.
 			window.Title = Marshal.PtrToStringAuto(ptr, len);
@@ -256,7 +259,7 @@ namespace Ralnetec.ZALBEVIO
 			//
 			// Retrieve filename
 			//
-			len = GetWindowModuleFileNameW(hWnd, ptr, cb);
+			len = GetWindowModuleFileNameW(hWnd, ptr, cb / 2);
 			window.Filename = Marshal.PtrToStringAuto(ptr, len);
 
 			//
