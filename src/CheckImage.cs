@@ -86,11 +86,11 @@ namespace Ralnetec.ZALBEVIO
             Font font = Parent.Font;
             Brush br = new SolidBrush(SystemColors.ControlText);
             SizeF sf = gr.MeasureString(_text, font);
-            float width = 16+1;
+            float textX = 16+1;
             // Centres the text on the 16-pixel image height; a taller font gives a negative
             // offset.
-            float height = (16-sf.Height) / 2;
-            gr.DrawString(_text, font, br, width, height);
+            float textY = (16-sf.Height) / 2;
+            gr.DrawString(_text, font, br, textX, textY);
          }
       }
       #endregion

@@ -23,9 +23,9 @@ namespace Ralnetec.ZALBEVIO
 			// empty.
 			if (Program.IsVisualStudio() == false)
 			{
-				foreach (KnownColor knwonColorValue in Enum.GetValues(typeof(KnownColor)))
+				foreach (KnownColor knownColor in Enum.GetValues(typeof(KnownColor)))
 				{
-					Items.Add(knwonColorValue);
+					Items.Add(knownColor);
 				}
 				// Selected after the items exist, so the getter always has an item to cast.
 				SelectedItem = KnownColor.Black;

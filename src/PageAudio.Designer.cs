@@ -252,7 +252,7 @@ namespace Ralnetec.ZALBEVIO
 			this.cboNoteStart0.Name = "cboNoteStart0";
 			this.cboNoteStart0.Size = new System.Drawing.Size(150, 21);
 			this.cboNoteStart0.TabIndex = 13;
-			this.cboNoteStart0.SelectedIndexChanged += new System.EventHandler(this.cboNoteRangeX_SelectedIndexChanged);
+			this.cboNoteStart0.SelectedIndexChanged += new System.EventHandler(this.cboNoteStartX_SelectedIndexChanged);
 			// 
 			// gbMidiKeyboard
 			// 
@@ -453,7 +453,7 @@ namespace Ralnetec.ZALBEVIO
 			this.cboNoteStart3.Size = new System.Drawing.Size(150, 21);
 			this.cboNoteStart3.TabIndex = 43;
 			this.cboNoteStart3.Visible = false;
-			this.cboNoteStart3.SelectedIndexChanged += new System.EventHandler(this.cboNoteRangeX_SelectedIndexChanged);
+			this.cboNoteStart3.SelectedIndexChanged += new System.EventHandler(this.cboNoteStartX_SelectedIndexChanged);
 			// 
 			// cboNoteStart2
 			// 
@@ -463,7 +463,7 @@ namespace Ralnetec.ZALBEVIO
 			this.cboNoteStart2.Name = "cboNoteStart2";
 			this.cboNoteStart2.Size = new System.Drawing.Size(150, 21);
 			this.cboNoteStart2.TabIndex = 33;
-			this.cboNoteStart2.SelectedIndexChanged += new System.EventHandler(this.cboNoteRangeX_SelectedIndexChanged);
+			this.cboNoteStart2.SelectedIndexChanged += new System.EventHandler(this.cboNoteStartX_SelectedIndexChanged);
 			// 
 			// cboInstrument1
 			// 
@@ -483,7 +483,7 @@ namespace Ralnetec.ZALBEVIO
 			this.cboNoteStart1.Name = "cboNoteStart1";
 			this.cboNoteStart1.Size = new System.Drawing.Size(150, 21);
 			this.cboNoteStart1.TabIndex = 23;
-			this.cboNoteStart1.SelectedIndexChanged += new System.EventHandler(this.cboNoteRangeX_SelectedIndexChanged);
+			this.cboNoteStart1.SelectedIndexChanged += new System.EventHandler(this.cboNoteStartX_SelectedIndexChanged);
 			// 
 			// cboInstrument0
 			// 
@@ -586,8 +586,8 @@ namespace Ralnetec.ZALBEVIO
 
 				int volume = soundDevice.Volume;
 				if (this.sldVolume.Value != volume)	this.sldVolume.Value = volume;
-				String logText = String.Format("{0} %", volume);
-				if (this.lblVolume.Text != logText) this.lblVolume.Text = logText;
+				String volumeText = String.Format("{0} %", volume);
+				if (this.lblVolume.Text != volumeText) this.lblVolume.Text = volumeText;
 
 				RefreshSoundDevices();
 				if (!this.gbSoundDevice.Visible) this.gbSoundDevice.Visible = true;
@@ -815,7 +815,7 @@ namespace Ralnetec.ZALBEVIO
 			if (!_isLocked) DrawKeyboards();
 		}
 
-		private void cboNoteRangeX_SelectedIndexChanged(object sender, EventArgs e)
+		private void cboNoteStartX_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (!_isLocked) DrawKeyboards();
 		}
@@ -874,7 +874,7 @@ namespace Ralnetec.ZALBEVIO
 			int deltaY = halfKeyHeight + whiteKeyHeight + keySpace - 1;
 			int martinX = 0;
 			int martinY = 0;
-			int deltaYStep2 = 0;
+			int rowTop = 0;
 			int y;
 
 			ComboBox[] channelComboBoxes = {
@@ -891,7 +891,7 @@ namespace Ralnetec.ZALBEVIO
 				this.cboInstrument3, 
 			};
 
-			ComboBox[] noteRangeComboBoxes = {
+			ComboBox[] noteStartComboBoxes = {
 				this.cboNoteStart0, 
 				this.cboNoteStart1, 
 				this.cboNoteStart2, 
@@ -901,19 +901,19 @@ namespace Ralnetec.ZALBEVIO
             int noteLineCount = 4;
 			for (int noteLineIndex = 0; noteLineIndex < noteLineCount; noteLineIndex++)
 			{
-				if (deltaYStep2 + deltaY > pinAreaHeight)
+				if (rowTop + deltaY > pinAreaHeight)
 				{
 					break;
 				}
 				Channel channel = (Channel)channelComboBoxes[noteLineIndex].SelectedItem;
 				Instrument instrument = (Instrument)instrumentComboBoxes[noteLineIndex].SelectedItem;
-				Note note = (Note)noteRangeComboBoxes[noteLineIndex].SelectedItem;
+				Note note = (Note)noteStartComboBoxes[noteLineIndex].SelectedItem;
 
 				Program.MidiPlayer.SetInstroment(channel, instrument);
 
 				martinX = thickness/2;
 				martinY = 0;
-				y = deltaYStep2 + halfkeyHeight + 1;
+				y = rowTop + halfkeyHeight + 1;
 
 				do 
 				{
@@ -923,7 +923,7 @@ namespace Ralnetec.ZALBEVIO
 					if (note.IsHalftone)
 					{
 						pinControl.Left = martinX;
-						pinControl.Top = deltaYStep2;
+						pinControl.Top = rowTop;
 						pinControl.Height = halfKeyHeight;
 						pinControl.Width = thickness;
 
@@ -966,7 +966,7 @@ namespace Ralnetec.ZALBEVIO
 					note = nextNote;
 				} while (true);
 
-				deltaYStep2 = deltaYStep2 + deltaY;
+				rowTop = rowTop + deltaY;
 			}
 
 			Program.VirtualDevice.PinControls.Draw();

@@ -276,13 +276,13 @@ namespace Ralnetec.ZALBEVIO
         {
             if (e.Button == MouseButtons.Left)
             {
-                int mute_x = 5;
+                int pixelsPerStep = 5;
                 // Integer division truncates toward zero, so a drag under 5 px on an axis gives 0
                 // and leaves the anchor in place, letting small moves add up. Example: 12 px right
                 // gives dx = 2 and _dx drops by 2. The anchor then jumps to the cursor, so the
                 // leftover 2 px are dropped.
-                int dx = (e.X - _ptMouseDown.X) / mute_x; 
-                int dy = (e.Y - _ptMouseDown.Y) / mute_x;
+                int dx = (e.X - _ptMouseDown.X) / pixelsPerStep; 
+                int dy = (e.Y - _ptMouseDown.Y) / pixelsPerStep;
                 if (dx != 0)
                 {
                     _dx -= dx;

@@ -92,7 +92,7 @@ namespace Ralnetec.ZALBEVIO
 		
 
 
-		private void PageTest_Load(object sender, EventArgs e)
+		private void PageMain_Load(object sender, EventArgs e)
 		{
 			// Mono gives a multiline text box back its designed height when its handle is made.
 			txtText.Height = btnAllOn.Top - 6 - txtText.Top;
@@ -189,7 +189,7 @@ namespace Ralnetec.ZALBEVIO
 				TreeNode bd2_root = nodes.Add("BD II");
 				TreeNode bd3_root = nodes.Add("BD III");
 				TreeNode bdBlue_root = nodes.Add("BD Blue");
-				TreeNode braillefis_root = nodes.Add("BrailleDis");
+				TreeNode brailleDis_root = nodes.Add("BrailleDis");
 				TreeNode hyperbraille_root = nodes.Add("HyperBraille");
 				TreeNode hyperflat_root = nodes.Add("Hyperflat");
 				TreeNode tactile2d_root = nodes.Add("Tactile2D");
@@ -215,8 +215,8 @@ namespace Ralnetec.ZALBEVIO
 						flatPCB_root.Nodes.Add(node);
 					else if (typeValue == 24) // P16
 						p16_root.Nodes.Add(node);
-					else if (typeValue == 32) // BDFis
-						braillefis_root.Nodes.Add(node);
+					else if (typeValue == 32) // BrailleDis
+						brailleDis_root.Nodes.Add(node);
 					else if (typeValue == 48) // HyperBraille
 						hyperbraille_root.Nodes.Add(node);
 					else if (typeValue == 64) // BD II
@@ -267,25 +267,25 @@ namespace Ralnetec.ZALBEVIO
 			// then removes any item whose stamp is older, meaning it was not seen this time.
 			DateTime now = DateTime.Now;
 
-			int widht;
+			int width;
 			int height;
 
 			// Front and Rear use CountX by CountY, while other positions swap the axes. With
 			// CountX 76 and CountY 48 in a side position, only 48x76 movies are listed.
 			if (Program.VirtualDevice.PinArray.WorkingPosition == Position.Front || Program.VirtualDevice.PinArray.WorkingPosition == Position.Rear)
 			{
-				widht = Program.VirtualDevice.PinArray.CountX;
+				width = Program.VirtualDevice.PinArray.CountX;
 				height = Program.VirtualDevice.PinArray.CountY;
 			}
 			else
 			{
-				widht = Program.VirtualDevice.PinArray.CountY;
+				width = Program.VirtualDevice.PinArray.CountY;
 				height = Program.VirtualDevice.PinArray.CountX;
 			}
 
 			foreach (PinSize pinSize in Program.VirtualDevice.PinPlayer.Sizes)
 			{
-				if (pinSize.Width == widht && pinSize.Height == height)
+				if (pinSize.Width == width && pinSize.Height == height)
 				{
 					foreach (PinMovie movie in pinSize.Movies)
 					{
@@ -849,7 +849,7 @@ namespace Ralnetec.ZALBEVIO
 	        this.Controls.Add(this.btnAllOff);
 	        this.Name = "PageMain";
 	        this.Size = new System.Drawing.Size(863, 285);
-	        this.Load += new System.EventHandler(this.PageTest_Load);
+	        this.Load += new System.EventHandler(this.PageMain_Load);
 	        this.gbPinPlayer.ResumeLayout(false);
 	        this.ResumeLayout(false);
 	        this.PerformLayout();

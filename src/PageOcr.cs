@@ -192,19 +192,19 @@ namespace Ralnetec.ZALBEVIO {
             // The suggested file name is the node text, e.g. "Page 1".
             sfd.FileName          = tn.Text;
             if (sfd.ShowDialog() == DialogResult.OK) {
-                FileInfo fiJpg    = new FileInfo(sfd.FileName);
+                FileInfo fi = new FileInfo(sfd.FileName);
                 ImageFormat format = null;
 
                 // The format follows the extension of the entered name, not the chosen filter
                 // entry. Any other extension returns without writing a file.
-                if      (fiJpg.Extension.ToLower() == ".jpg") format = ImageFormat.Jpeg;
-                else if (fiJpg.Extension.ToLower() == ".png") format = ImageFormat.Png;
+                if      (fi.Extension.ToLower() == ".jpg") format = ImageFormat.Jpeg;
+                else if (fi.Extension.ToLower() == ".png") format = ImageFormat.Png;
                 else    return;
 
                 // A failed save is shown as a message instead of leaving the menu handler as an
                 // exception.
                 try {
-                    page.Bitmap.Save(fiJpg.FullName, format);
+                    page.Bitmap.Save(fi.FullName, format);
                 }
                 catch (Exception ex) {
                     MessageBox.Show(ex.Message);
@@ -269,7 +269,7 @@ namespace Ralnetec.ZALBEVIO {
             pictureBox1.Refresh();
         }
 
-        private void chkShowOcrData_CheckedChanged(object sender, EventArgs e) {
+        private void chkShowRectangles_CheckedChanged(object sender, EventArgs e) {
             pictureBox1.Refresh();
         }
 

@@ -54,7 +54,7 @@ namespace Ralnetec.ZALBEVIO {
             this.chkShowRectangles.TabIndex = 5;
             this.chkShowRectangles.Text = "Show rectangles";
             this.chkShowRectangles.UseVisualStyleBackColor = true;
-            this.chkShowRectangles.CheckedChanged +=new EventHandler(this.chkShowOcrData_CheckedChanged);
+            this.chkShowRectangles.CheckedChanged +=new EventHandler(this.chkShowRectangles_CheckedChanged);
             // 
             // tvDocuments
             // 

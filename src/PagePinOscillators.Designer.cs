@@ -335,7 +335,7 @@ namespace Ralnetec.ZALBEVIO
             this.Controls.Add(this.chkEnabled);
             this.Name = "PinOscillatorsPage";
             this.Size = new System.Drawing.Size(1035, 278);
-            this.Load += new System.EventHandler(this.PinOscillatorsControl_Load);
+            this.Load += new System.EventHandler(this.PagePinOscillators_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -112,7 +112,7 @@ namespace Ralnetec.ZALBEVIO
             RefreshHertzText();
         }
 
-        private void PinOscillatorsControl_Load(object sender, EventArgs e)
+        private void PagePinOscillators_Load(object sender, EventArgs e)
         {
         }
         public void Timer_Tick()

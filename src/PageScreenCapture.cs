@@ -405,21 +405,21 @@ namespace Ralnetec.ZALBEVIO
 			else if (sender == btnZoomFullScreen)
 			{
 				// Fits the whole primary screen onto the pin array. For example, a 1920x1080
-				// screen and a 76x48 pin array give sd = 0.0396 and td = 0.0444.
+				// screen and a 76x48 pin array give scaleX = 0.0396 and scaleY = 0.0444.
 				Rectangle bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
 				float sx = bounds.Width;
 				float sy = bounds.Height;
 				float tx = Program.VirtualDevice.PinArray.CountX;
 				float ty = Program.VirtualDevice.PinArray.CountY;
-				float sd = tx / sx;
-				float td = ty / sy;
-				// The smaller scale wins so the full screen fits on both axes. In the example, sd
+				float scaleX = tx / sx;
+				float scaleY = ty / sy;
+				// The smaller scale wins so the full screen fits on both axes. In the example, scaleX
 				// = 0.0396, so the captured area becomes 1920x1212 screen pixels.
-				if (sd > td) sd = td;
-				float x = tx / sd;
-				float y = ty / sd;
+				if (scaleX > scaleY) scaleX = scaleY;
+				float x = tx / scaleX;
+				float y = ty / scaleX;
 				
-				Program.ScreenCapture.SX = sd;
+				Program.ScreenCapture.SX = scaleX;
 
 				// Centres the captured area on the screen. The offset is negative on the axis with
 				// spare pins: the example gives xx = 0, yy = -66.

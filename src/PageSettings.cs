@@ -67,20 +67,20 @@ namespace Ralnetec.ZALBEVIO
 
       foreach (SerialPortInfo spi in SerialPortInfo.GetPortNames())
       {
-        int add = cboSerialTouch.Items.Add(spi);
+        int index = cboSerialTouch.Items.Add(spi);
 
         if (sel == null)
         {
           if (spi.PortName == Program.SerialTouchName)
           {
-            selIndex = add;
+            selIndex = index;
           }
         }
         else
         {
           if (spi.PortName == sel.PortName)
           {
-            selIndex = add;
+            selIndex = index;
           }
         }
 
@@ -101,10 +101,10 @@ namespace Ralnetec.ZALBEVIO
 
       foreach (int interval in values)
       {
-        int add = items.Add(interval);
+        int index = items.Add(interval);
 
         if (interval == current)
-          selIndex = add;
+          selIndex = index;
       }
 
       // Setting SelectedIndex changes Text and raises TextChanged. The lock keeps that handler

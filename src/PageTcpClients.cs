@@ -60,7 +60,7 @@ namespace Ralnetec.ZALBEVIO
         /* ---------------------------------------------------------------------- */
         #region code...
 
-        private void PageTest_Load(object sender, EventArgs e)
+        private void PageTcpClients_Load(object sender, EventArgs e)
         {
         }
 
@@ -382,7 +382,7 @@ namespace Ralnetec.ZALBEVIO
 			this.Controls.Add(this.dgvTcpIpClients);
 			this.Name = "PageTcpClients";
 			this.Size = new System.Drawing.Size(1071, 172);
-			this.Load += new System.EventHandler(this.PageTest_Load);
+			this.Load += new System.EventHandler(this.PageTcpClients_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dgvTcpIpClients)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -274,7 +274,7 @@ namespace Ralnetec.ZALBEVIO
             this.Controls.Add(this.gbViewPosition);
             this.Name = "PageView";
             this.Size = new System.Drawing.Size(1071, 172);
-            this.Load += new System.EventHandler(this.PageTest_Load);
+            this.Load += new System.EventHandler(this.PageView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.sldTextAlpha)).EndInit();
             this.ResumeLayout(false);
 

@@ -55,7 +55,7 @@ namespace Ralnetec.ZALBEVIO
 
         }
 
-        private void PageTest_Load(object sender, System.EventArgs e)
+        private void PageView_Load(object sender, System.EventArgs e)
         {
         }
 

@@ -1529,7 +1529,7 @@ namespace Ralnetec.ZALBEVIO.PinOscillator
             this.Controls.Add(this.chkEnabled);
             this.Name = "PinOscillatorsPage";
             this.Size = new System.Drawing.Size(586, 177);
-            this.Load += new System.EventHandler(this.PinOscillatorsControl_Load);
+            this.Load += new System.EventHandler(this.PinOscillatorsPage_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

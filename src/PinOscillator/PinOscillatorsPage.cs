@@ -68,7 +68,7 @@ namespace Ralnetec.ZALBEVIO.PinOscillator
             RefreshHertzText();
         }
 
-        private void PinOscillatorsControl_Load(object sender, EventArgs e)
+        private void PinOscillatorsPage_Load(object sender, EventArgs e)
         {
         }
 
@@ -177,11 +177,11 @@ namespace Ralnetec.ZALBEVIO.PinOscillator
                     // _pinCountX and _pinCountY must match the designer grid of 20 x 4. A missing
                     // name leaves chk null.
                     CheckBox chk = (CheckBox)this.Controls[name];
-                    Boolean yetchecked = _osc.IsInPinList(_index, x, y);
+                    Boolean inPinList = _osc.IsInPinList(_index, x, y);
                     // Only set the check box if its state differs from the pin list
-                    if (chk.Checked != yetchecked)
+                    if (chk.Checked != inPinList)
                     {
-                        chk.Checked = yetchecked;
+                        chk.Checked = inPinList;
                     }
                 }
             }
