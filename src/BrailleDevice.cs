@@ -715,7 +715,7 @@ namespace Ralnetec.ZALBEVIO
 		void ReadDescription()
 		{
 			int len = 1024;
-			int I = 0;
+			int bytesRead = 0;
 			int LengthReturned = 0;
 
 			IntPtr ptr = Marshal.AllocHGlobal(len);
@@ -728,14 +728,14 @@ namespace Ralnetec.ZALBEVIO
 			byte[] ba = new byte[1];
 			if (DeviceIoControl(_hDevice, IOCTL_USBIO_CLASS_OR_VENDOR_REQUEST, ref usb, Marshal.SizeOf(usb), ba, ba.Length, ref LengthReturned, IntPtr.Zero))
 			{
-				if (ReadFile(_hDevice, ptr, len, out I, IntPtr.Zero))
+				if (ReadFile(_hDevice, ptr, len, out bytesRead, IntPtr.Zero))
 				{
-					ReceivedBytes += I;
+					ReceivedBytes += bytesRead;
 					// Only replies of 81 to 99 bytes are taken as a description, and the last byte
 					// is left out.
-					if (I > 80 && I < 100)
+					if (bytesRead > 80 && bytesRead < 100)
 					{
-						DeviceDescription = Marshal.PtrToStringAnsi(ptr, I - 1);
+						DeviceDescription = Marshal.PtrToStringAnsi(ptr, bytesRead - 1);
 					}
 				}
 			}
@@ -1451,7 +1451,12 @@ namespace Ralnetec.ZALBEVIO
 
 			if (_doFlush)
 			{
-				byte[] out9 = new byte[2048];
+				byte[] packet = new byte[2048];
+				// Bytes are packed LSB-first: pin X of the row goes to bit 0, X+1 to bit 1. Any
+				// 0x1B data byte is written twice, so one packet can grow past
+				// packages*lines*bytes; packet holds 2048, and the largest case, 21*5*8 = 840 data
+				// bytes plus 4 header bytes per packet, fits even if every byte is doubled
+				// (2*840+84 = 1764).
 				// The pin array is locked only for the copy, so the slow Bluetooth write below
 				// works on a snapshot and never holds the lock.
 				Program.VirtualDevice.PinArray.IsLocked = true;
@@ -1465,14 +1470,14 @@ namespace Ralnetec.ZALBEVIO
 				int Y = 0;
 				for (int PaketCnt = 0; PaketCnt < packages; PaketCnt++)
 				{
-					out9[Count++] = 27;
-					out9[Count++] = 50;
+					packet[Count++] = 27;
+					packet[Count++] = 50;
 
 					// Each packet carries the index of its first row as a 16-bit little-endian
 					// value, e.g. packet 3 with 6 lines starts at row 18 = 0x12 0x00.
 					int IndexY = (int)(PaketCnt * lines);
-					out9[Count++] = (byte)(IndexY);
-					out9[Count++] = (byte)(IndexY >> 8);
+					packet[Count++] = (byte)(IndexY);
+					packet[Count++] = (byte)(IndexY >> 8);
 
 					for (int Lines = 0; Lines < lines; Lines++)
 					{
@@ -1514,16 +1519,16 @@ namespace Ralnetec.ZALBEVIO
 									X++;
 								}
 							}
-							out9[Count++] = Value;
+							packet[Count++] = Value;
 
 							if (Value == 0x1B)
-								out9[Count++] = 0x1B;
+								packet[Count++] = 0x1B;
 						}
 						Y++;
 					}
 				}
 
-				_btStream.Write(out9, 0, Count);
+				_btStream.Write(packet, 0, Count);
 				SentBytes += Count;
 				SentPackages++;
 				LastSent = DateTime.Now;
@@ -1574,11 +1579,6 @@ namespace Ralnetec.ZALBEVIO
 				int h = dki.Rectangle.Height / pinStep;
 
 				int keya = 0;
-				// Bytes are packed LSB-first: pin X of the row goes to bit 0, X+1 to bit 1. Any
-				// 0x1B data byte is written twice, so one packet can grow past
-				// packages*lines*bytes; out9 holds 2048, and the largest case, 21*5*8 = 840 data
-				// bytes plus 4 header bytes per packet, fits even if every byte is doubled
-				// (2*840+84 = 1764).
 				int keyb = 0;
 				// Key indices without a mapping are sent with both key codes 0.
 				if (dki.Index == 0xd0)
@@ -1879,7 +1879,7 @@ namespace Ralnetec.ZALBEVIO
 
 			byte[] ByteMask = new byte[] { 0x01, 0x02, 0x04, 0x08, 0x10, 0x20, 0x40, 0x80 };
 
-			byte[] out9 = new byte[44];
+			byte[] packet = new byte[44];
 			int Count;
 			int i;	//Pins
 
@@ -1890,12 +1890,12 @@ namespace Ralnetec.ZALBEVIO
 			for (int PaketCount = 0; PaketCount < 21; PaketCount++)
 			{
 				Count = 0;
-				out9[Count++] = 1;
-				out9[Count++] = 0x32;
+				packet[Count++] = 1;
+				packet[Count++] = 0x32;
 
 				int IndexY = PaketCount * 5;
-				out9[Count++] = (byte)(IndexY);
-				out9[Count++] = (byte)(IndexY >> 8);
+				packet[Count++] = (byte)(IndexY);
+				packet[Count++] = (byte)(IndexY >> 8);
 
 				for (int i1 = 0; i1 < 5; i1++)
 				{
@@ -1911,7 +1911,7 @@ namespace Ralnetec.ZALBEVIO
 								Value |= ByteMask[k];
 							i++;
 						}
-						out9[Count++] = Value;
+						packet[Count++] = Value;
 					}
 					Y++;
 				}
@@ -1920,14 +1920,14 @@ namespace Ralnetec.ZALBEVIO
 				// last time and only changed packets are written.
 				if (SendOnlyChanges)
 				{
-					if (HasPackageChanged(PaketCount, out9))
+					if (HasPackageChanged(PaketCount, packet))
 					{
-						ThreadWrite_HID_WriteFile(out9);
+						ThreadWrite_HID_WriteFile(packet);
 					}
 				}
 				else
 				{
-					ThreadWrite_HID_WriteFile(out9);
+					ThreadWrite_HID_WriteFile(packet);
 				}
 			}
 			_doFlush = false;
@@ -2454,9 +2454,9 @@ namespace Ralnetec.ZALBEVIO
 		{
 			///0x00  Firmware-Version Main/Sub  x  /  0..15(0..F)
 			int firmware = ba[index++];
-			int hx1 = (firmware >> 4) & 0x0F;
-			int hx2 = (firmware & 0x0F);
-			FirmwareVersion = new Version(hx1, hx2);
+			int major = (firmware >> 4) & 0x0F;
+			int minor = (firmware & 0x0F);
+			FirmwareVersion = new Version(major, minor);
 
 
 

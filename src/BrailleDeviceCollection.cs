@@ -56,7 +56,7 @@ namespace Ralnetec.ZALBEVIO
             _thSearchUSB = new ActionThread(Thread_SearchUSB, "Search USB");
            
 
-            _thSearchSerial = new Ralnetec.ZALBEVIO.ActionThread(Thread_SearchArduino, "Search Serial");
+            _thSearchSerial = new Ralnetec.ZALBEVIO.ActionThread(Thread_SearchSerial, "Search Serial");
            
 
             _thSearchBT = new ActionThread(Thread_SearchBT, "Search BT");          
@@ -112,19 +112,19 @@ namespace Ralnetec.ZALBEVIO
             {
                 try
                 {
-                    // classGuid1 is used for the raw USB device paths below, and the HID class
+                    // usbClassGuid is used for the raw USB device paths below, and the HID class
                     // GUID from HidD_GetHidGuid is used for the HID paths.
-                    Guid classGuid1 = new Guid("{325DDF96-938C-11D3-9E34-0080C82727F4}");
-                    Guid classGuid2;
-                    WinApi.HidD_GetHidGuid(out classGuid2);
+                    Guid usbClassGuid = new Guid("{325DDF96-938C-11D3-9E34-0080C82727F4}");
+                    Guid hidClassGuid;
+                    WinApi.HidD_GetHidGuid(out hidClassGuid);
 
-                    SearchUSB(classGuid2, @"\\?\hid#vid_152a&pid_83b5");
-                    SearchUSB(classGuid2, @"\\?\hid#vid_0483&pid_83b4");
-                    SearchUSB(classGuid2, @"\\?\hid#vid_152a&pid_83b4");
+                    SearchUSB(hidClassGuid, @"\\?\hid#vid_152a&pid_83b5");
+                    SearchUSB(hidClassGuid, @"\\?\hid#vid_0483&pid_83b4");
+                    SearchUSB(hidClassGuid, @"\\?\hid#vid_152a&pid_83b4");
 
 
-                    SearchUSB(classGuid1, @"\\?\usb#vid_0452&pid_0100");
-                    SearchUSB(classGuid1, @"\\?\usb#vid_152a&pid_83b0");
+                    SearchUSB(usbClassGuid, @"\\?\usb#vid_0452&pid_0100");
+                    SearchUSB(usbClassGuid, @"\\?\usb#vid_152a&pid_83b0");
 
                     // The sleep sits inside the try, so after an exception the loop repeats at
                     // once without pausing.
@@ -255,15 +255,15 @@ namespace Ralnetec.ZALBEVIO
         /// or the digits don't parse; a marker less than four characters from the end makes
         /// Substring throw.
         /// </summary>
-        protected int TryParseInt(string fileName, string value)
+        protected int TryParseInt(string path, string marker)
         {
-            int pos = fileName.IndexOf(value);
+            int pos = path.IndexOf(marker);
             if (pos != -1)
             {
-                pos = pos + value.Length;
-                string value2 = fileName.Substring(pos, 4);
+                pos = pos + marker.Length;
+                string hexDigits = path.Substring(pos, 4);
                 int x;
-                if (int.TryParse(value2, NumberStyles.HexNumber, null, out x))
+                if (int.TryParse(hexDigits, NumberStyles.HexNumber, null, out x))
                 {
                     return x;
                 }
@@ -377,21 +377,21 @@ namespace Ralnetec.ZALBEVIO
 
         protected void SearchBT(int timeoutMultiplier)
         {
-            var backParams = new WinApi.BLUETOOTH_DEVICE_SEARCH_PARAMS();
-            backParams.dwSize = Marshal.SizeOf(backParams);
-            backParams.fReturnAuthenticated = true;
-            backParams.fReturnConnected = true;
-            backParams.fReturnRemembered = true;
-            backParams.fIssueInquiry = true;
-            backParams.fReturnUnknown = true;
+            var searchParams = new WinApi.BLUETOOTH_DEVICE_SEARCH_PARAMS();
+            searchParams.dwSize = Marshal.SizeOf(searchParams);
+            searchParams.fReturnAuthenticated = true;
+            searchParams.fReturnConnected = true;
+            searchParams.fReturnRemembered = true;
+            searchParams.fIssueInquiry = true;
+            searchParams.fReturnUnknown = true;
             // The multiplier sets how long the Bluetooth inquiry runs, so higher values make each
             // pass slower.
-            backParams.cTimeoutMultiplier = (byte)timeoutMultiplier;
+            searchParams.cTimeoutMultiplier = (byte)timeoutMultiplier;
 
             var btInfo = new WinApi.BLUETOOTH_DEVICE_INFO();
             btInfo.dwSize = Marshal.SizeOf(btInfo);
 
-            IntPtr foundDevice = WinApi.BluetoothFindFirstDevice(ref backParams, ref btInfo);
+            IntPtr foundDevice = WinApi.BluetoothFindFirstDevice(ref searchParams, ref btInfo);
             if (foundDevice == IntPtr.Zero) return;
             while (true)
             {
@@ -549,7 +549,7 @@ namespace Ralnetec.ZALBEVIO
     
         }
 
-        protected void Thread_SearchArduino()
+        protected void Thread_SearchSerial()
         {
         
             while (true)

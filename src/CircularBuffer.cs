@@ -47,17 +47,17 @@ namespace Ralnetec.ZALBEVIO
             // Prints each slot as a character, with '.' for an empty slot; items that aren't chars
             // make the cast throw.
             int len = data.Length;
-            char[] test = new char[len];
+            char[] chars = new char[len];
             for (int i = 0; i < len; i++)
             {
                 object o = data[i];
                 if (o == null)
-                    test[i] = '.';
+                    chars[i] = '.';
                 else
-                    test[i] = (char)o;
+                    chars[i] = (char)o;
             }
 
-            return new string(test);
+            return new string(chars);
         }
     }
 

@@ -97,8 +97,8 @@ namespace Ralnetec.ZALBEVIO {
       // A null sorts before every key. The order follows the DeviceKeys enum, and passing an
       // object that is not a DeviceKey throws.
       if (obj == null) return 1;
-      DeviceKey device = (DeviceKey)obj;
-      return Key.CompareTo(device.Key);
+      DeviceKey other = (DeviceKey)obj;
+      return Key.CompareTo(other.Key);
     }
   }
 }

@@ -160,7 +160,7 @@ namespace Ralnetec.ZALBEVIO
 			Save(delegate { s.SavePinMovies(device1.PinPlayer.Sizes); });
 			Save(s.SaveBrailleDeviceCollection);
 			Save(s.SaveScreenCapture);
-			Save(s.SaveTcpRootings);
+			Save(s.SaveTcpRoutes);
 			Save(s.SaveNVDA);
 			Save(s.SaveSpeakers);
 			Save(s.SaveScanDocuments);

@@ -324,7 +324,7 @@ namespace Ralnetec.ZALBEVIO
             }
           else if (_current == Languages.es)
             {
-            Program.Speakers.ChangeToSpain();
+            Program.Speakers.ChangeToSpanish();
             }
           else
             {

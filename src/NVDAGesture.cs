@@ -661,17 +661,17 @@ namespace Ralnetec.ZALBEVIO
 
             // This loop must stay after every assignment above it. It reads each public static
             // field and stores the field's own name into the instance it holds. A field that is
-            // still null at this point makes ga null, and the write to ga._name then throws. The
+            // still null at this point makes gesture null, and the write to gesture._name then throws. The
             // same failure follows from any public static field whose type is not NVDAGesture,
             // because the "as" cast gives null for it.
-            FieldInfo[] fia = typeof(NVDAGesture).GetFields(BindingFlags.Static | BindingFlags.Public);
-            foreach (FieldInfo fi in fia)
+            FieldInfo[] fields = typeof(NVDAGesture).GetFields(BindingFlags.Static | BindingFlags.Public);
+            foreach (FieldInfo fi in fields)
             {
-                NVDAGesture ga = fi.GetValue(null) as NVDAGesture;
+                NVDAGesture gesture = fi.GetValue(null) as NVDAGesture;
                 // Name is exactly the C# field name, so renaming a field also changes the Name
                 // that callers see. Instances created later through the public constructors never
                 // pass through this loop, and their Name stays null.
-                ga._name = fi.Name;
+                gesture._name = fi.Name;
             }
         }
         

@@ -182,13 +182,13 @@ namespace Ralnetec.ZALBEVIO {
 		/// <param name="i">character position index</param>
 		/// <param name="c">character</param>
 		public void DrawBrailleChar(int i, char c) {
-			int pixelWidth;
+			int charWidth;
 			if (Program.VirtualDevice.IsBrailleLine) {
-				pixelWidth = 2;
+				charWidth = 2;
 			} else {
-				pixelWidth = 3;
+				charWidth = 3;
 			}
-			this.DrawBrailleChar(i * pixelWidth, 0, c);
+			this.DrawBrailleChar(i * charWidth, 0, c);
 		}
 
 		/// <summary>

@@ -47,21 +47,21 @@ namespace Ralnetec.ZALBEVIO
             string result = null;
             int cb = 1024 * 4;
             IntPtr ptrProcessIds = Marshal.AllocHGlobal(cb);
-            int cbAlloc;
-            if (EnumProcesses(ptrProcessIds, cb, out cbAlloc))
+            int cbReturned;
+            if (EnumProcesses(ptrProcessIds, cb, out cbReturned))
             {
                 // When the returned byte count fills the whole buffer, the ID list may be cut
                 // short, so nothing is searched and the result stays null. 4096 bytes hold at most
                 // 1024 IDs.
-                if (cbAlloc < cb)
+                if (cbReturned < cb)
                 {
                     // Each ID is a 4-byte value, so 400 bytes returned means 100 processes.
-                    int processCount = cbAlloc / 4;
+                    int processCount = cbReturned / 4;
                     int offset = 0;
                     int maxLen = 1024;
                     // maxLen counts UTF-16 characters, so the buffer needs 2 bytes each, 2048
                     // bytes in all.
-                    IntPtr ptrLen = Marshal.AllocHGlobal(maxLen * 2);
+                    IntPtr ptrFileName = Marshal.AllocHGlobal(maxLen * 2);
                     for (int i = 0; i < processCount; i++)
                     {
                         int dwProcessId = Marshal.ReadInt32(ptrProcessIds, offset);
@@ -71,13 +71,13 @@ namespace Ralnetec.ZALBEVIO
                         IntPtr hProcess = OpenProcess(PROCESS_QUERY_INFORMATION | PROCESS_VM_READ, false, dwProcessId);
                         if (hProcess != IntPtr.Zero)
                         {
-                            int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrLen, maxLen);
+                            int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrFileName, maxLen);
                             // The handle is closed before the name is compared, so breaking out of
                             // the loop leaves no handle open.
                             CloseHandle(hProcess);
                             // The returned length excludes the terminator. On failure it is 0,
                             // which gives an empty string that matches no non-empty name.
-                            string text = Marshal.PtrToStringUni(ptrLen, actLen);
+                            string text = Marshal.PtrToStringUni(ptrFileName, actLen);
                             // This is a suffix match, so "pad.exe" also matches a path ending in
                             // "notepad.exe". Only the first match in enumeration order is
                             // returned.
@@ -88,7 +88,7 @@ namespace Ralnetec.ZALBEVIO
                             }
                         }
                     }
-                    Marshal.FreeHGlobal(ptrLen);
+                    Marshal.FreeHGlobal(ptrFileName);
                 }
             }
             Marshal.FreeHGlobal(ptrProcessIds);
@@ -99,15 +99,15 @@ namespace Ralnetec.ZALBEVIO
         {
             int cb = 1024 * 4;
             IntPtr ptrProcessIds = Marshal.AllocHGlobal(cb);
-            int cbAlloc;
-            if (EnumProcesses(ptrProcessIds, cb, out cbAlloc))
+            int cbReturned;
+            if (EnumProcesses(ptrProcessIds, cb, out cbReturned))
             {
-                if (cbAlloc < cb)
+                if (cbReturned < cb)
                 {
-                    int processCount = cbAlloc / 4;
+                    int processCount = cbReturned / 4;
                     int offset = 0;
                     int maxLen = 1024;
-                    IntPtr ptrLen = Marshal.AllocHGlobal(maxLen * 2);
+                    IntPtr ptrFileName = Marshal.AllocHGlobal(maxLen * 2);
                     for (int i = 0; i < processCount; i++)
                     {
                         int dwProcessId = Marshal.ReadInt32(ptrProcessIds, offset);
@@ -115,9 +115,9 @@ namespace Ralnetec.ZALBEVIO
                         IntPtr hProcess = OpenProcess(PROCESS_QUERY_INFORMATION | PROCESS_VM_READ, false, dwProcessId);
                         if (hProcess != IntPtr.Zero)
                         {
-                            int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrLen, maxLen);
+                            int actLen = GetModuleFileNameExW(hProcess, IntPtr.Zero, ptrFileName, maxLen);
                             CloseHandle(hProcess);
-                            string text = Marshal.PtrToStringUni(ptrLen, actLen);
+                            string text = Marshal.PtrToStringUni(ptrFileName, actLen);
                             // Only the first matching process is ended, even when several share
                             // the name.
                             if (text.EndsWith(name, StringComparison.CurrentCultureIgnoreCase))
@@ -127,7 +127,7 @@ namespace Ralnetec.ZALBEVIO
                             }
                         }
                     }
-                    Marshal.FreeHGlobal(ptrLen);
+                    Marshal.FreeHGlobal(ptrFileName);
                 }
             }
             Marshal.FreeHGlobal(ptrProcessIds);
@@ -165,14 +165,14 @@ namespace Ralnetec.ZALBEVIO
             if (hProcess != IntPtr.Zero)
             {
                 int maxLen = 1024;
-                IntPtr ptrLen = Marshal.AllocHGlobal(maxLen * 2);
+                IntPtr ptrFileName = Marshal.AllocHGlobal(maxLen * 2);
                 // maxLen goes in as the buffer size in characters and comes back as the number of
                 // characters written.
-                if (QueryFullProcessImageNameW(hProcess, 0, ptrLen, ref maxLen))
+                if (QueryFullProcessImageNameW(hProcess, 0, ptrFileName, ref maxLen))
                 {
-                    result = Marshal.PtrToStringUni(ptrLen);
+                    result = Marshal.PtrToStringUni(ptrFileName);
                 }
-                Marshal.FreeHGlobal(ptrLen);
+                Marshal.FreeHGlobal(ptrFileName);
                 CloseHandle(hProcess);
             }
             return result;

@@ -36,15 +36,15 @@ namespace Ralnetec.ZALBEVIO
     private static ArrayList GetEnumList()
     {
       int level = 0;
-      UIntPtr[] ka = new UIntPtr[5];
-      string[] sa = new string[5];
+      UIntPtr[] keyHandles = new UIntPtr[5];
+      string[] keyNames = new string[5];
       // One unmanaged buffer is shared by all registry reads during the recursive walk and freed
       // after it returns.
       IntPtr ptr = Marshal.AllocHGlobal(1024);
       ArrayList list = new ArrayList();
-      ka[0] = WinApi.HKEY_LOCAL_MACHINE;
-      sa[0] = "SYSTEM\\CurrentControlSet\\Enum";
-      Search(level, ka, sa, ptr, list);
+      keyHandles[0] = WinApi.HKEY_LOCAL_MACHINE;
+      keyNames[0] = "SYSTEM\\CurrentControlSet\\Enum";
+      Search(level, keyHandles, keyNames, ptr, list);
       Marshal.FreeHGlobal(ptr);
       return list;
 
@@ -65,12 +65,12 @@ namespace Ralnetec.ZALBEVIO
     ///                                  \device2  >
     ///                                  \deviceN  >
     /// </remarks>
-    private static void Search(int level, UIntPtr[] ka, string[] sa, IntPtr ptr, ArrayList list)
+    private static void Search(int level, UIntPtr[] keyHandles, string[] keyNames, IntPtr ptr, ArrayList list)
     {
-      // ka[level] is the parent handle and ka[level + 1] receives the child; ka has five slots
-      // because recursion stops at level 3, whose opened key lands in ka[4]. 0x20019 is the read
+      // keyHandles[level] is the parent handle and keyHandles[level + 1] receives the child; keyHandles has five slots
+      // because recursion stops at level 3, whose opened key lands in keyHandles[4]. 0x20019 is the read
       // access mask passed to RegOpenKeyEx.
-      if (WinApi.RegOpenKeyEx(ka[level], sa[level], 0, 0x20019, out ka[level + 1]) == 0)
+      if (WinApi.RegOpenKeyEx(keyHandles[level], keyNames[level], 0, 0x20019, out keyHandles[level + 1]) == 0)
       {
         int subkey = 0;
 
@@ -79,21 +79,21 @@ namespace Ralnetec.ZALBEVIO
           int s = 1023;
 
           // At level 3 the opened key is a device instance (Enum\bus\class\instance), so it is
-          // inspected instead of enumerated further; sa[1] then holds the bus name stored as the
+          // inspected instead of enumerated further; keyNames[1] then holds the bus name stored as the
           // device class.
           if (level == 3) // check subkey
           {
-            string portName = GetPortName(ka[4], ptr);
+            string portName = GetPortName(keyHandles[4], ptr);
 
             if (portName != null)
             {
               string name;
-              name = GetFriendlyName(ka[4], ptr);
+              name = GetFriendlyName(keyHandles[4], ptr);
               // A port without a readable FriendlyName is never listed, so _friendlyName is
               // non-null for listed entries.
               if (name != null)
               {
-                list.Add(new SerialPortInfo(portName, name, sa[1]));
+                list.Add(new SerialPortInfo(portName, name, keyNames[1]));
               }
             }
             break;
@@ -101,19 +101,19 @@ namespace Ralnetec.ZALBEVIO
 
           // Each call reuses the single 1024-byte buffer; s is reset to 1023 per iteration because
           // RegEnumKeyExW overwrites it with the returned name's length in characters.
-          if (WinApi.RegEnumKeyExW(ka[level + 1], subkey, ptr, ref s, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) != 0)
+          if (WinApi.RegEnumKeyExW(keyHandles[level + 1], subkey, ptr, ref s, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) != 0)
           {
             break;
           }
           // The name is copied out before recursing, because the deeper call overwrites the shared
           // buffer.
-          sa[level + 1] = System.Runtime.InteropServices.Marshal.PtrToStringAuto(ptr, s);
-          Search(level + 1, ka, sa, ptr, list);
+          keyNames[level + 1] = System.Runtime.InteropServices.Marshal.PtrToStringAuto(ptr, s);
+          Search(level + 1, keyHandles, keyNames, ptr, list);
           subkey++;
         }
         // Closed only when the open succeeded, so every opened handle is released once after its
         // subkeys are walked.
-        WinApi.RegCloseKey(ka[level + 1]);
+        WinApi.RegCloseKey(keyHandles[level + 1]);
       }
     }
 

@@ -506,7 +506,7 @@ namespace Ralnetec.ZALBEVIO
         /// flag. The rows come from the route command count and the columns from the route
         /// identifier count at save time.
         /// </summary>
-        public bool LoadTcpRootings(TcpIpClientRouteCollection rootings)
+        public bool LoadTcpRoutes(TcpIpClientRouteCollection routes)
         {
             bool b = false;
             FileStream fs = null;
@@ -520,9 +520,9 @@ namespace Ralnetec.ZALBEVIO
                 // replaces the array with one sized exactly to the file. For example, a file with
                 // 5 rows and 3 columns loaded over a 4x3x3 array gets a new 5x3x3 array, and the
                 // old values are dropped.
-                if (!(countRows <= rootings.Values.GetLength(0) && countCols <= rootings.Values.GetLength(1)) || countCols > rootings.Values.GetLength(2))
+                if (!(countRows <= routes.Values.GetLength(0) && countCols <= routes.Values.GetLength(1)) || countCols > routes.Values.GetLength(2))
                 {
-                    rootings.Values = new bool[countRows, countCols, countCols];
+                    routes.Values = new bool[countRows, countCols, countCols];
                 }
                 for (int i = 0; i < countRows; i ++)
                 {
@@ -534,14 +534,14 @@ namespace Ralnetec.ZALBEVIO
                             // cell does not abort the whole load.
                             try
                             {
-                                rootings.Values[i, j, k] = reader.ReadBoolean();
+                                routes.Values[i, j, k] = reader.ReadBoolean();
                             }
                             catch (IndexOutOfRangeException) { }
                         }
                     }
                 }
                 // Optional trailing flag. Files written before it existed leave Active unchanged.
-                if (fs.Position < fs.Length) rootings.Active = reader.ReadBoolean();
+                if (fs.Position < fs.Length) routes.Active = reader.ReadBoolean();
                 b = true;
             }
             catch (Exception ex) { Debug.Print(ex.Message); }
@@ -555,9 +555,9 @@ namespace Ralnetec.ZALBEVIO
             return b;
         }
 
-        public void SaveTcpRootings()
+        public void SaveTcpRoutes()
         {
-            TcpIpClientRouteCollection rootings = Program.TcpIpClientRoutes;
+            TcpIpClientRouteCollection routes = Program.TcpIpClientRoutes;
             FileStream fs = new FileStream(FileNameTcpRootings, FileMode.Create);
             BinaryWriter writer = new BinaryWriter(fs, System.Text.Encoding.UTF8);
             int countRows = Program.TcpIpClientRouteCommands.Count;
@@ -571,11 +571,11 @@ namespace Ralnetec.ZALBEVIO
                 {
                     for (int k = 0; k < countCols; k++)
                     {
-                        writer.Write(rootings.Values[i, j, k]);
+                        writer.Write(routes.Values[i, j, k]);
                     }
                 }
             }
-            writer.Write(rootings.Active);
+            writer.Write(routes.Active);
             fs.Close();
         }
 
@@ -1184,10 +1184,10 @@ namespace Ralnetec.ZALBEVIO
                             short time = s.ReadInt16();
                             int w = (int)s.ReadByte();
                             int h = (int)s.ReadByte();
-                            int ns = s.ReadInt16();
+                            int pinCount = s.ReadInt16();
                             // The pin count must equal w*h. The pin loop below reads w*h bytes
                             // regardless of the stored count.
-                            if (w * h != ns) System.Diagnostics.Debugger.Break();
+                            if (w * h != pinCount) System.Diagnostics.Debugger.Break();
 
                             bool[,] pins = new bool[w, h];
                             byte b;

@@ -78,7 +78,7 @@ namespace Ralnetec.ZALBEVIO {
             synthesizer.Options.AudioPitch = PitchDE;
         }
 
-        public void ChangeToSpain() {
+        public void ChangeToSpanish() {
             synthesizer.Voice = VoiceES;
             synthesizer.Options.SpeakingRate = RateES;
             synthesizer.Options.AudioVolume = VolumeES;

@@ -40,15 +40,15 @@ namespace Ralnetec.ZALBEVIO
 				// Each voice is test-synthesized with empty text; only voices that complete
 				// without error are listed, so a voice that fails to load never reaches the lists.
 				synth.Voice = v;
-				var g = synth.SynthesizeTextToStreamAsync("");
+				var operation = synth.SynthesizeTextToStreamAsync("");
 
 				// Busy-waits on the async status, blocking the constructor until every voice has
 				// finished or failed.
 				while (true)
 				{
-					if (g.Status == AsyncStatus.Error)
+					if (operation.Status == AsyncStatus.Error)
 						break;
-					else if (g.Status == AsyncStatus.Completed)
+					else if (operation.Status == AsyncStatus.Completed)
 					{
 						VoicesAll.Add(v);
 						// Only the first two letters of the language tag are compared, so every
@@ -205,11 +205,11 @@ namespace Ralnetec.ZALBEVIO
 			}
 		}
 
-		public void ChangeToSpain()
+		public void ChangeToSpanish()
 		{
 			foreach (Speaker speaker in _speakers)
 			{
-				speaker.ChangeToSpain();
+				speaker.ChangeToSpanish();
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace Ralnetec.ZALBEVIO {
             Values = new bool[Program.TcpIpClientRouteCommands.Count, Program.TcpIpClientRouteIdentifiers.Count, Program.TcpIpClientRouteIdentifiers.Count];
             Active = false;
             
-            Program.Settings.LoadTcpRootings(this);
+            Program.Settings.LoadTcpRoutes(this);
         }
 
         public bool Check(TcpIpClientRouteCommand cmd, int i, int o) {

@@ -230,10 +230,10 @@ namespace Ralnetec.ZALBEVIO {
           // This rotates the grid by a quarter turn: the source Y becomes the table X, and the
           // reversed source X becomes the table Y. For example with pinCountX 10, the pin at (0,
           // 3) is looked up at table position (3, 9).
-          int index02 = pinIndexY;
-          int index01 = pinCountX - 1 - pinIndexX;
+          int tableX = pinIndexY;
+          int tableY = pinCountX - 1 - pinIndexX;
           if (pins[pinIndexX, pinIndexY]) {
-            PinInfo pi = _pinInfo[index02, index01];
+            PinInfo pi = _pinInfo[tableX, tableY];
             int index = pi.Index;
             result[index] = (byte)(result[index]| pi.Value);
           }

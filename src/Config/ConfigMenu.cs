@@ -76,11 +76,11 @@ namespace Ralnetec.ZALBEVIO.Config
         /// </summary>
         protected void KeyUp()
         {
-            int i1 = SelectedItem.Index;
-            ConfigItemCollection cola = SelectedItem.ParentItems;
-            if (i1 > 0)
+            int index = SelectedItem.Index;
+            ConfigItemCollection siblings = SelectedItem.ParentItems;
+            if (index > 0)
             {
-                SelectedItem = cola[i1 - 1];
+                SelectedItem = siblings[index - 1];
                 SelectedItem.Speak();
             }
             else PlayError();
@@ -88,11 +88,11 @@ namespace Ralnetec.ZALBEVIO.Config
 
         protected void KeyDown()
         {
-            int i1 = SelectedItem.Index;
-            ConfigItemCollection cola = SelectedItem.ParentItems;
-            if (i1 < cola.Count - 1)
+            int index = SelectedItem.Index;
+            ConfigItemCollection siblings = SelectedItem.ParentItems;
+            if (index < siblings.Count - 1)
             {
-                SelectedItem = cola[i1 + 1];
+                SelectedItem = siblings[index + 1];
                 SelectedItem.Speak();
             }
             else PlayError();

@@ -74,22 +74,22 @@ namespace Ralnetec.ZALBEVIO.NVDA
             }
             // A running nvda.exe outside the installed path is taken as the portable copy,
             // replacing PortableExe.
-            string fnn = ProcessInfo.GetFullFileName("nvda.exe");
-            if (fnn == null)
+            string runningExe = ProcessInfo.GetFullFileName("nvda.exe");
+            if (runningExe == null)
             {
                 IsRunning = false;
             }
             else
             {
                 IsRunning = true;
-                if (fnn != InstalledExe.FullName)
+                if (runningExe != InstalledExe.FullName)
                 {
-                    if (PortableExe == null || PortableExe.FullName != fnn)
+                    if (PortableExe == null || PortableExe.FullName != runningExe)
                     {
                         PortableDriver = null;
                         PortableIni = null;
                     }
-                    PortableExe = new FileInfo(fnn);
+                    PortableExe = new FileInfo(runningExe);
                 }
             }
             // Driver and ini paths follow PortableExe. They are rebuilt when a running copy

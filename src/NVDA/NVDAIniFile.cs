@@ -123,9 +123,9 @@ namespace Ralnetec.ZALBEVIO.NVDA
         public void Write(string fileName)
         {
             FileStream file = new FileStream(fileName, FileMode.Create);
-            StreamWriter sr = new StreamWriter(file);
-            Write(sr, Section);
-            sr.Close();
+            StreamWriter writer = new StreamWriter(file);
+            Write(writer, Section);
+            writer.Close();
             file.Close();
         }
         public string Write()

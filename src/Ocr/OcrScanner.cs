@@ -255,13 +255,12 @@ namespace Ralnetec.ZALBEVIO.Ocr
                 foreach (OcrWord word in line.Words)
                 {
                     Windows.Foundation.Rect bounds = word.BoundingRect;
-                    // The variables named width and height hold the right and bottom edges, which
-                    // FromLTRB expects. Fractions are truncated, so 12.7 becomes 12.
+                    // FromLTRB takes the right and bottom edges. Fractions are truncated, so 12.7 becomes 12.
                     int x = (int)bounds.Left;
                     int y = (int)bounds.Top;
-                    int width = (int)bounds.Right;
-                    int height = (int)bounds.Bottom;
-                    ScanWord scanWord = new ScanWord(page, n, Rectangle.FromLTRB(x, y, width, height), word.Text);
+                    int right = (int)bounds.Right;
+                    int bottom = (int)bounds.Bottom;
+                    ScanWord scanWord = new ScanWord(page, n, Rectangle.FromLTRB(x, y, right, bottom), word.Text);
                     page.Words.Add(scanWord);
                 }
                 n++;
