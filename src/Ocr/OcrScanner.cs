@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Diagnostics;
-using BitmapFormat = System.Drawing.Imaging.PixelFormat;
+using PixelFormat = System.Drawing.Imaging.PixelFormat;
 using Windows.Data.Pdf;
 using Windows.Graphics.Imaging;
 using Windows.Media.Ocr;
@@ -82,7 +82,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
             // Destination offset; rows are written back to back, width * 4 bytes each, with no
             // padding.
             int ni = 0;
-            if (bmp.PixelFormat == BitmapFormat.Format24bppRgb)      // 3 Bytes/pixel
+            if (bmp.PixelFormat == PixelFormat.Format24bppRgb)      // 3 Bytes/pixel
             {                                                   
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bmp.PixelFormat);
                 IntPtr byteBuffer = data.Scan0;
@@ -110,7 +110,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
                 }
                 bmp.UnlockBits(data);
             }
-            else if (bmp.PixelFormat == BitmapFormat.Format8bppIndexed)     // 1 Bytes/pixel
+            else if (bmp.PixelFormat == PixelFormat.Format8bppIndexed)     // 1 Bytes/pixel
             {                                                   
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bmp.PixelFormat);
                 IntPtr byteBuffer = data.Scan0;

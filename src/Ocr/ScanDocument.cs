@@ -1,4 +1,3 @@
-using BitmapFormat = System.Drawing.Imaging.PixelFormat;
 using Windows.Data.Pdf;
 using Windows.Graphics.Imaging;
 using Windows.Media.Ocr;
