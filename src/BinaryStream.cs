@@ -58,7 +58,7 @@ namespace Ralnetec.ZALBEVIO
 
         public void Write(byte value)
         {
-            Data[Position++] = (byte)value;
+            Data[Position++] = value;
         }
         public int ReadByte()
         {

@@ -487,7 +487,7 @@ namespace Ralnetec.ZALBEVIO
 			if (BTAddress == 0)
 				ba = new BluetoothAddress(Key);
 			else
-				ba = new BluetoothAddress((long)BTAddress);
+				ba = new BluetoothAddress(BTAddress);
 
 			// RFCOMM with the standard Serial Port Profile UUID.
 			BluetoothEndPoint bep = new BluetoothEndPoint(ba.Address, new Guid("{00001101-0000-1000-8000-00805F9B34FB}"));
@@ -1475,7 +1475,7 @@ namespace Ralnetec.ZALBEVIO
 
 					// Each packet carries the index of its first row as a 16-bit little-endian
 					// value, e.g. packet 3 with 6 lines starts at row 18 = 0x12 0x00.
-					int IndexY = (int)(PaketCnt * lines);
+					int IndexY = PaketCnt * lines;
 					packet[Count++] = (byte)(IndexY);
 					packet[Count++] = (byte)(IndexY >> 8);
 
@@ -2247,7 +2247,7 @@ namespace Ralnetec.ZALBEVIO
 
 			for (int i = 0; i < packets; i++)
 			{
-				Marshal.Copy((IntPtr)_ptRead + offs, ba, 0, 9);
+				Marshal.Copy(_ptRead + offs, ba, 0, 9);
 
 
 				// Only report ID 0x05 is decoded; the second byte selects the command and the

@@ -209,9 +209,7 @@ namespace Ralnetec.ZALBEVIO
 			{
 				foreach (BrailleDevice bd in Program.BrailleDevices)
 				{
-					// Every row in this grid is created below as a TimestampDataGridViewRow, so
-					// the cast holds for rows found here.
-					TimestampDataGridViewRow row = (TimestampDataGridViewRow)dgv.FindRow(bd);
+					TimestampDataGridViewRow row = dgv.FindRow(bd);
 					if (row == null)
 					{
 						row = new TimestampDataGridViewRow();

@@ -668,7 +668,7 @@ namespace Ralnetec.ZALBEVIO
             else if (sld == sldRate2) speaker = Program.Speakers.SpeakerOther;
             else return;
             // Inverse of the Rate scale. Position 3 gives 1.5.
-            speaker.Rate = (double)sld.Value/2;
+            speaker.Rate = sld.Value / fRate;
 			string description = Language.Format31("Rate {0}", "Geschwindigkeit {0}", "Velocidad {0}", speaker.Rate);
 			// The changed speaker says its own new value, so the user hears the effect directly.
 			speaker.Speak(description);
@@ -701,7 +701,7 @@ namespace Ralnetec.ZALBEVIO
             else if (sld == sldPitch2) speaker = Program.Speakers.SpeakerOther;
             else return;
             // Inverse of the Pitch scale. Position 3 gives 1.5.
-            speaker.Pitch = (double)sld.Value / 2;
+            speaker.Pitch = sld.Value / fPitch;
 			string description = Language.Format31("Pitch {0}", "Stimmlage {0}", "Tesitura {0}", speaker.Pitch);
 			speaker.Speak(description);
 		}

@@ -174,7 +174,7 @@ namespace Ralnetec.ZALBEVIO
                     device.Reconnect = reader.ReadBoolean();
                     device.OffsetX = (int)reader.ReadByte();
                     device.OffsetY = (int)reader.ReadByte();
-                    device.BatteryMaximum = (float)reader.ReadSingle();
+                    device.BatteryMaximum = reader.ReadSingle();
                     device.Unused = reader.ReadBoolean();
                     device.ConnectionType = (ConnectionType)reader.ReadByte();
                     device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -221,7 +221,7 @@ namespace Ralnetec.ZALBEVIO
                     device.Reconnect = reader.ReadBoolean();
                     device.OffsetX = (int)reader.ReadByte();
                     device.OffsetY = (int)reader.ReadByte();
-                    device.BatteryMaximum = (float)reader.ReadSingle();
+                    device.BatteryMaximum = reader.ReadSingle();
                     device.Unused = reader.ReadBoolean();
                     device.ConnectionType = (ConnectionType)reader.ReadByte();
                     device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -277,7 +277,7 @@ namespace Ralnetec.ZALBEVIO
                     if (version >= 4) device.Reconnect = reader.ReadBoolean();
                     if (version >= 5) device.OffsetX = (int)reader.ReadByte();
                     if (version >= 6) device.OffsetY = (int)reader.ReadByte();
-                    if (version >= 7) device.BatteryMaximum = (float)reader.ReadSingle();
+                    if (version >= 7) device.BatteryMaximum = reader.ReadSingle();
                     if (version >= 8) device.Unused = reader.ReadBoolean();
                     if (version >= 9) device.ConnectionType = (ConnectionType)reader.ReadByte();
                     if (version >= 10) device.CommunicationType = (CommunicationType)reader.ReadByte();
@@ -321,9 +321,7 @@ namespace Ralnetec.ZALBEVIO
                 // values come back reduced modulo 256.
                 writer.Write((byte)device.OffsetX);
                 writer.Write((byte)device.OffsetY);
-                // BatteryMaximum is narrowed to float on disk, so a double loses precision on the
-                // round trip.
-                writer.Write((float)device.BatteryMaximum);
+                writer.Write(device.BatteryMaximum);
                 writer.Write(device.Unused);
                 writer.Write((byte)device.ConnectionType);
                 writer.Write((byte)device.CommunicationType);
@@ -411,7 +409,7 @@ namespace Ralnetec.ZALBEVIO
             writer.Write(sc.FollowMousePointer);
             writer.Write(sc.CapturePosition.X);
             writer.Write(sc.CapturePosition.Y);
-            writer.Write((float)sc.SX);
+            writer.Write(sc.SX);
             // Fills the 4-byte slot that LoadScreenCapture skips. It must stay an int for the
             // layout to hold.
             writer.Write(0);
@@ -1164,8 +1162,8 @@ namespace Ralnetec.ZALBEVIO
                 int countPinSizes = (int)s.ReadInt16();
                 for (int countSize = 0; countSize < countPinSizes; countSize ++)
                 {
-                    int width = (int)s.ReadByte();
-                    int height = (int)s.ReadByte();
+                    int width = s.ReadByte();
+                    int height = s.ReadByte();
                     PinSize size = new PinSize(width, height);
                     sizes.Add(size);
                     int countMovies = (int)s.ReadInt16();
@@ -1182,8 +1180,8 @@ namespace Ralnetec.ZALBEVIO
                             // count Int16, then one byte per pin. For example, a 6x10 picture
                             // takes 6 + 60 = 66 bytes.
                             short time = s.ReadInt16();
-                            int w = (int)s.ReadByte();
-                            int h = (int)s.ReadByte();
+                            int w = s.ReadByte();
+                            int h = s.ReadByte();
                             int pinCount = s.ReadInt16();
                             // The pin count must equal w*h. The pin loop below reads w*h bytes
                             // regardless of the stored count.
@@ -1430,17 +1428,17 @@ namespace Ralnetec.ZALBEVIO
                 writer.Write(s.VoiceDE.Id);
                 writer.Write(s.VoiceES.Id);
 
-                writer.Write((double)s.RateEN);
-                writer.Write((double)s.RateDE);
-                writer.Write((double)s.RateES);
+                writer.Write(s.RateEN);
+                writer.Write(s.RateDE);
+                writer.Write(s.RateES);
 
-                writer.Write((double)s.VolumeEN);
-                writer.Write((double)s.VolumeDE);
-                writer.Write((double)s.VolumeES);
+                writer.Write(s.VolumeEN);
+                writer.Write(s.VolumeDE);
+                writer.Write(s.VolumeES);
 
-                writer.Write((double)s.PitchEN);
-                writer.Write((double)s.PitchDE);
-                writer.Write((double)s.PitchES);
+                writer.Write(s.PitchEN);
+                writer.Write(s.PitchDE);
+                writer.Write(s.PitchES);
             }
 
             fs.Close();

@@ -272,13 +272,13 @@ namespace Ralnetec.ZALBEVIO
 			//
 			// Retrieve window style
 			//
-			Int64 style = ((IntPtr)GetWindowLongPtrW(hWnd, GWL_STYLE)).ToInt64();
+			Int64 style = GetWindowLongPtrW(hWnd, GWL_STYLE).ToInt64();
 			window.Style = style;
 
 			//
 			// Retrieve window ex style
 			//
-			style = ((IntPtr)GetWindowLongPtrW(hWnd, GWL_EXSTYLE)).ToInt64();
+			style = GetWindowLongPtrW(hWnd, GWL_EXSTYLE).ToInt64();
 			window.ExStyle = style;
 
 			// The flag is taken from the extended style, not the plain style read just before.

@@ -75,7 +75,7 @@ namespace Ralnetec.ZALBEVIO.Config
       else
       {
         text += "\r\n";
-        text += Language.Format31("Contains {0} elements", "Enthält {0} weitere Elemente", "Contiene {0} otros elementos", (int)n);
+        text += Language.Format31("Contains {0} elements", "Enthält {0} weitere Elemente", "Contiene {0} otros elementos", n);
       }
 
       Program.Speakers.Speak(SpeakerSource.Config, text);

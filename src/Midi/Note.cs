@@ -32,7 +32,7 @@ namespace Ralnetec.ZALBEVIO.Midi
     /// </summary>
     public static explicit operator Note(int number)
     {
-      return All[(int)number];
+      return All[number];
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
                     // Packs ARGB into one int; written little-endian it lands as bytes B, G, R, A,
                     // the Bgra8 order. With r 0x12, g 0x34, b 0x56 this gives 0xFF123456, stored
                     // as 56 34 12 FF.
-                    int color = (int)((((a << 24) | (r << 16)) | (g << 8)) | (b << 0));
+                    int color = (((a << 24) | (r << 16)) | (g << 8)) | (b << 0);
                     Marshal.WriteInt32(ptr, i, color);
                     i += 4;
                 }
@@ -103,7 +103,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
                         Byte alpha = 0xff;
                         // Alpha is forced to 0xFF, so premultiplied values equal the stored
                         // colour.
-                        int color = (int)((((alpha << 24) | (red << 16)) | (green << 8)) | (blue << 0));
+                        int color = (((alpha << 24) | (red << 16)) | (green << 8)) | (blue << 0);
                         Marshal.WriteInt32(ptr, ni, color);
                         ni += 4;
                     }
@@ -125,7 +125,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
 
                         Byte alpha = 0xff;
                         // The source byte is an index into the bitmap's palette (a GIF's colours).
-                        int color = (int)((((alpha << 24) | (pixel.R << 16)) | (pixel.G << 8)) | (pixel.B << 0));
+                        int color = (((alpha << 24) | (pixel.R << 16)) | (pixel.G << 8)) | (pixel.B << 0);
                         Marshal.WriteInt32(ptr, ni, color);
                         ni += 4;
                     }
@@ -142,7 +142,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
                         // alpha is ignored.
                         Color pixel = bmp.GetPixel(x, y);
                         Byte alpha = 0xff;
-                        int color = (int)((((alpha << 24) | (pixel.R << 16)) | (pixel.G << 8)) | (pixel.B << 0));
+                        int color = (((alpha << 24) | (pixel.R << 16)) | (pixel.G << 8)) | (pixel.B << 0);
                         Marshal.WriteInt32(ptr, ni, color);
                         ni += 4;
                     }
