@@ -1581,67 +1581,67 @@ namespace Ralnetec.ZALBEVIO
 				int keya = 0;
 				int keyb = 0;
 				// Key indices without a mapping are sent with both key codes 0.
-				if (dki.Index == 0xd0)
+				if (dki.Index == (int)DeviceKeys.LUp)
 				{
 					keya = (int)ButtonV2KeysA.BI3;
 					keyb = (int)ButtonV2KeysB.BI3;
 				}
-				else if (dki.Index == 0xd1)
+				else if (dki.Index == (int)DeviceKeys.LLeft)
 				{
 					keya = (int)ButtonV2KeysA.BI2;
 					keyb = (int)ButtonV2KeysB.BI2;
 				}
-				else if (dki.Index == 0xd2)
+				else if (dki.Index == (int)DeviceKeys.LDown)
 				{
 					keya = (int)ButtonV2KeysA.BI1;
 					keyb = (int)ButtonV2KeysB.BI1;
 				}
-				else if (dki.Index == 0xd3)
+				else if (dki.Index == (int)DeviceKeys.LRight)
 				{
 					keya = (int)ButtonV2KeysA.BI4;
 					keyb = (int)ButtonV2KeysB.BI4;
 				}
-				else if (dki.Index == 0xd4)
+				else if (dki.Index == (int)DeviceKeys.LSelect)
 				{
 					keya = (int)ButtonV2KeysA.BI5;
 					keyb = (int)ButtonV2KeysB.BI5;
 				}
-				else if (dki.Index == 0xd6)
+				else if (dki.Index == (int)DeviceKeys.LT)
 				{
 					keya = (int)ButtonV2KeysA.LeftBT;
 					keyb = (int)ButtonV2KeysB.LeftBT;
 				}
-				else if (dki.Index == 0xd7)
+				else if (dki.Index == (int)DeviceKeys.LSpace)
 				{
 					keya = (int)ButtonV2KeysA.LeftSpace;
 					keyb = (int)ButtonV2KeysB.LeftSpace;
 				}
-				else if (dki.Index == 0xe0)
+				else if (dki.Index == (int)DeviceKeys.LZoomUp)
 				{
 					keya = (int)ButtonV2KeysA.BI7;
 					keyb = (int)ButtonV2KeysB.BI7;
 				}
-				else if (dki.Index == 0xe1)
+				else if (dki.Index == (int)DeviceKeys.LZoomDown)
 				{
 					keya = (int)ButtonV2KeysA.BI6;
 					keyb = (int)ButtonV2KeysB.BI6;
 				}
-				else if (dki.Index == 0xec)
+				else if (dki.Index == (int)DeviceKeys.Back)
 				{
 					keya = (int)ButtonV2KeysA.F6;
 					keyb = (int)ButtonV2KeysB.F6;
 				}
-				else if (dki.Index == 0xed)
+				else if (dki.Index == (int)DeviceKeys.Home)
 				{
 					keya = (int)ButtonV2KeysA.F1;
 					keyb = (int)ButtonV2KeysB.F1;
 				}
-				else if (dki.Index == 0xee)
+				else if (dki.Index == (int)DeviceKeys.Esc)
 				{
 					keya = (int)ButtonV2KeysA.F3;
 					keyb = (int)ButtonV2KeysB.F3;
 				}
-				else if (dki.Index == 0xef)
+				else if (dki.Index == (int)DeviceKeys.LGesture)
 				{
 					keya = (int)ButtonV2KeysA.F2;
 					keyb = (int)ButtonV2KeysB.F2;

@@ -143,30 +143,30 @@ namespace Ralnetec.ZALBEVIO
 			relation.Add(NVDAGesture.BrailleRouteTo_38, DeviceKeyCollection.FromIAB(0x26));
 			relation.Add(NVDAGesture.BrailleRouteTo_39, DeviceKeyCollection.FromIAB(0x27));
 			
-			// The four arrow gestures are each linked to two keys, 0xD0 to 0xD3 and again 0xD8 to
-			// 0xDB, so the same command can be given from either key group.
-			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID(0xD0));
-			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID(0xD1));
-			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID(0xD2));
-			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID(0xD3));
-			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID(0xD8));
-			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID(0xD9));
-			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID(0xDA));
-			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID(0xDB));
+			// The four arrow gestures are each linked to two keys, LUp to LRight and again RUp to
+			// RRight, so the same command can be given from either key group.
+			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LUp));
+			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LLeft));
+			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LDown));
+			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LRight));
+			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RUp));
+			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RLeft));
+			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RDown));
+			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RRight));
 			
-			// Enter is likewise linked to two keys, 0xD4 and 0xDC, one in each group.
-			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID(0xD4));
-			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID(0xDC));
+			// Enter is likewise linked to two keys, LSelect and RSelect, one in each group.
+			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID((int)DeviceKeys.LSelect));
+			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID((int)DeviceKeys.RSelect));
 
 			// In this layout scrolling uses single keys; the layout with braille keys moves
-			// scrolling to two-key combinations with 0xD6 instead.
-			relation.Add(NVDAGesture.braille_scrollBack, DeviceKeyCollection.FromID(0xD6));
-			relation.Add(NVDAGesture.braille_scrollForward, DeviceKeyCollection.FromID(0xDE));
+			// scrolling to two-key combinations with LT instead.
+			relation.Add(NVDAGesture.braille_scrollBack, DeviceKeyCollection.FromID((int)DeviceKeys.LT));
+			relation.Add(NVDAGesture.braille_scrollForward, DeviceKeyCollection.FromID((int)DeviceKeys.RT));
 			
-			// 0xD7 and 0xDF add a third pair of keys for left and right arrow, alongside the pairs
+			// LSpace and RSpace add a third pair of keys for left and right arrow, alongside the pairs
 			// given above.
-			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID(0xD7));
-			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID(0xDF));
+			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LSpace));
+			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RSpace));
 		}
 		
 		/// <summary>
@@ -330,28 +330,28 @@ namespace Ralnetec.ZALBEVIO
 			relation.Add(NVDAGesture.BrailleRouteTo_39, DeviceKeyCollection.FromIAB(0x27));
 			
 			// Arrows and Enter keep the same two keys each as in the layout without braille keys.
-			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID(0xD0));
-			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID(0xD1));
-			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID(0xD2));
-			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID(0xD3));
-			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID(0xD8));
-			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID(0xD9));
-			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID(0xDA));
-			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID(0xDB));
+			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LUp));
+			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LLeft));
+			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LDown));
+			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID((int)DeviceKeys.LRight));
+			relation.Add(NVDAGesture.UpArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RUp));
+			relation.Add(NVDAGesture.LeftArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RLeft));
+			relation.Add(NVDAGesture.DownArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RDown));
+			relation.Add(NVDAGesture.RightArrow, DeviceKeyCollection.FromID((int)DeviceKeys.RRight));
 			
-			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID(0xD4));
-			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID(0xDC));
+			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID((int)DeviceKeys.LSelect));
+			relation.Add(NVDAGesture.Enter, DeviceKeyCollection.FromID((int)DeviceKeys.RSelect));
 
-			// Here 0xD6 serves as a modifier: held with 0xD1 or 0xD3 it scrolls the braille line,
-			// so 0xD6 alone is not linked to scrollBack as it is in the other layout.
-			relation.Add(NVDAGesture.braille_scrollBack, DeviceKeyCollection.FromID(0xD6, 0xD1));
-			relation.Add(NVDAGesture.braille_scrollForward, DeviceKeyCollection.FromID(0xD6, 0xD3));
+			// Here LT serves as a modifier: held with LLeft or LRight it scrolls the braille line,
+			// so LT alone is not linked to scrollBack as it is in the other layout.
+			relation.Add(NVDAGesture.braille_scrollBack, DeviceKeyCollection.FromID((int)DeviceKeys.LT, (int)DeviceKeys.LLeft));
+			relation.Add(NVDAGesture.braille_scrollForward, DeviceKeyCollection.FromID((int)DeviceKeys.LT, (int)DeviceKeys.LRight));
 			
 			// The date and time and the two Windows key shortcuts are also two-key combinations
-			// with 0xD6, paired here with 0x0, 0x01 and 0x02.
-			relation.Add(NVDAGesture.DateTime, DeviceKeyCollection.FromID(0xD6, 0x0));
-			relation.Add(NVDAGesture.Windows, DeviceKeyCollection.FromID(0xD6, 0x01));
-			relation.Add(NVDAGesture.WindowsD, DeviceKeyCollection.FromID(0xD6, 0x02));
+			// with LT, paired here with IAB1, IAB2 and IAB3.
+			relation.Add(NVDAGesture.DateTime, DeviceKeyCollection.FromID((int)DeviceKeys.LT, (int)DeviceKeys.IAB1));
+			relation.Add(NVDAGesture.Windows, DeviceKeyCollection.FromID((int)DeviceKeys.LT, (int)DeviceKeys.IAB2));
+			relation.Add(NVDAGesture.WindowsD, DeviceKeyCollection.FromID((int)DeviceKeys.LT, (int)DeviceKeys.IAB3));
 		}
     }
 }

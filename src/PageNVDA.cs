@@ -152,9 +152,9 @@ namespace Ralnetec.ZALBEVIO
          // Each test button sends one gesture to the connected clients. Any other sender does
          // nothing.
          if (sender == btnSendScrollBack)
-            Program.VirtualDevice.TcpIpListener.Clients.SendNVDAGesture(1, new byte[] { 1, 255, 255, 255 });
+            Program.VirtualDevice.TcpIpListener.Clients.SendNVDAGesture(TcpIpClientRouteIdentifier.ZALBEVIO, new byte[] { 1, 255, 255, 255 });
          else if (sender == btnSendScrollForward)
-            Program.VirtualDevice.TcpIpListener.Clients.SendNVDAGesture(1, new byte[] { 2, 255, 255, 255 });
+            Program.VirtualDevice.TcpIpListener.Clients.SendNVDAGesture(TcpIpClientRouteIdentifier.ZALBEVIO, new byte[] { 2, 255, 255, 255 });
          else if (sender == btnSendSayDateTime)
             Program.VirtualDevice.TcpIpListener.Clients.SendNVDAGesture(NVDACommands.SayDateTime, 255, 255, 255);
          else if (sender == btnSendShowGui)
