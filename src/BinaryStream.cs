@@ -198,8 +198,7 @@ namespace Ralnetec.ZALBEVIO
         /// </summary>
         public void WriteDateTime(DateTime value)
         {
-            DateTime dtUTC = value.ToUniversalTime();
-            Write(dtUTC.Ticks);
+            Write(value.ToUniversalTime().Ticks);
         }
         public DateTime ReadDateTime()
         {

@@ -648,8 +648,7 @@ namespace Ralnetec.ZALBEVIO
             {
                 keys2[i] = (byte)_records[i];
             }
-            string s = CreateVirtualKeysText(keys2);
-            return s;
+            return CreateVirtualKeysText(keys2);
         }
 
     }   // DeviceKeyShortcutCollection

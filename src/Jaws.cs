@@ -104,8 +104,7 @@ namespace Ralnetec.ZALBEVIO
       if (!IsInstalled)
         return false;
 
-      Process[] list = Process.GetProcessesByName("jfw");
-      return (list.Length != 0);
+      return Process.GetProcessesByName("jfw").Length != 0;
       }
 
     /// <summary>

@@ -49,8 +49,7 @@ namespace Ralnetec.ZALBEVIO
 		{
 			if (_objects.Contains(ptr))
 			{
-				object o = _objects[ptr];
-				return o;
+				return _objects[ptr];
 			}
 			else
 			{

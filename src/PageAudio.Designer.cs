@@ -730,7 +730,7 @@ namespace Ralnetec.ZALBEVIO
 					{
 						row = new TimestampDataGridViewRow();
 						row.CreateCells(dataGridView, device);
-						int rowIndex = dataGridView.Rows.Add(row);
+						dataGridView.Rows.Add(row);
 						row.Cells[0].Value = device;
 					}
 					row.Timestamp = timestamp;

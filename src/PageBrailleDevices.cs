@@ -215,7 +215,7 @@ namespace Ralnetec.ZALBEVIO
 						row = new TimestampDataGridViewRow();
 						row.CreateCells(dgv, new object[] {bd});
 						
-						int index = dgv.Rows.Add(row);
+						dgv.Rows.Add(row);
 						
 						row.Cells[0].Value = bd;
 						

@@ -33,8 +33,7 @@ namespace Ralnetec.ZALBEVIO {
 			if (!this.Visible) return;
 			Program.RefreshControl(chkActive, Program.VirtualDevice.DeviceShortcuts.Active);
 			Program.RefreshControl(txtFocusProcess, Program.ScreenCapture.FocusProcessName);
-			DateTime timestamp = DateTime.Now;
-			RefreshGridView(timestamp);
+			RefreshGridView(DateTime.Now);
 		}
 
 		protected void RefreshGridView(DateTime timestamp) {
@@ -61,7 +60,7 @@ namespace Ralnetec.ZALBEVIO {
 					if (row == null) {
 						row = new TimestampDataGridViewRow();
 						row.CreateCells(dgv, item);
-						int index = dgv.Rows.Add(row);
+						dgv.Rows.Add(row);
 						// Column 0 holds the shortcut object itself; FindRow matches on it and the
 						// click and checkbox handlers read it back from here.
 						row.Cells[0].Value = item;

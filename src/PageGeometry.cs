@@ -58,8 +58,7 @@ namespace Ralnetec.ZALBEVIO
             }
             Program.RefreshControl(chkActive, Program.GGBDocuments.Active);
             Program.RefreshControl(txtDirectory, Program.GGBDocuments.DirectoryName);
-            string gui = Language.Format31("Zoom: {0}", "Vergrößerung: {0}-fach", "Ampliación {0}", _sx);
-            Program.RefreshControl(lblZoom, gui);
+            Program.RefreshControl(lblZoom, Language.Format31("Zoom: {0}", "Vergrößerung: {0}-fach", "Ampliación {0}", _sx));
             Program.RefreshControl(sldSX, _sx);
         }
         #endregion Events

@@ -383,8 +383,7 @@ namespace Ralnetec.ZALBEVIO
 		private void sldZoom_Scroll(object sender, EventArgs e)
 		{
 			// A slider value of 1..500 maps to SX 0.01..5.
-			float f = sldZoom.Value / 100f;
-			Program.ScreenCapture.SX = f;
+			Program.ScreenCapture.SX = sldZoom.Value / 100f;
 		}
 
 		/// <summary>

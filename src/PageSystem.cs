@@ -94,7 +94,7 @@ namespace Ralnetec.ZALBEVIO
 						row = new TimestampDataGridViewRow();
 						row.CreateCells(view, new object[] { window });
 
-						int index = view.Rows.Add(row);
+						view.Rows.Add(row);
 						row.Cells[0].Value = window;
 					}
 					row.Timestamp = timestamp;

@@ -176,7 +176,7 @@ namespace Ralnetec.ZALBEVIO
                     // FindRow looks up on later ticks.
                     found = new TimestampDataGridViewRow();
                     found.CreateCells(dgv, client);
-                    int iIndex = dgv.Rows.Add(found);
+                    dgv.Rows.Add(found);
                     found.Cells[0].Value = client;
                 }
                 found.Timestamp = timestamp;

@@ -78,9 +78,7 @@ namespace Ralnetec.ZALBEVIO
       }
       else
       {
-        var now2 = DateTime.Now;
-
-        if (now2 > _lastNotificationMessageTimestamp)
+        if (DateTime.Now > _lastNotificationMessageTimestamp)
         {
           lblLastNotificationMessage.Text = null;
           // MaxValue makes the clearing happen only once. The label then stays empty until the
@@ -172,7 +170,7 @@ namespace Ralnetec.ZALBEVIO
             row = new TimestampDataGridViewRow();
             row.CreateCells(dataGridView, new Object[] { wlan });
 
-            var index = dataGridView.Rows.Add(row);
+            dataGridView.Rows.Add(row);
 
             row.Cells[0].Value = wlan;
           }
@@ -264,7 +262,7 @@ namespace Ralnetec.ZALBEVIO
 
       wlanConnectionDialog.wlan = wlan;
 
-      var result = wlanConnectionDialog.ShowDialog();
+      wlanConnectionDialog.ShowDialog();
     }
 
     #endregion // DataGridView

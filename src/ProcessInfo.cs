@@ -140,7 +140,7 @@ namespace Ralnetec.ZALBEVIO
             IntPtr hProcess = OpenProcess(PROCESS_TERMINATE, false, dwProcessId);
             if (hProcess != IntPtr.Zero)
             {
-                bool result = TerminateProcess(hProcess, 0);
+                TerminateProcess(hProcess, 0);
                 CloseHandle(hProcess);
             }
         }

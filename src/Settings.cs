@@ -1541,8 +1541,6 @@ namespace Ralnetec.ZALBEVIO
 
         public void SaveScanDocuments()
         {
-            SpeakerCollection speakers = Program.Speakers;
-
             FileStream fs = new FileStream(FileNameScanDocumentCollection, FileMode.Create);
             BinaryWriter writer = new BinaryWriter(fs, System.Text.Encoding.UTF8);
 

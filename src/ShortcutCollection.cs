@@ -594,8 +594,7 @@ namespace Ralnetec.ZALBEVIO {
       for (int i = 0; i < list.Length; i++) {
         list[i] = (byte)_records[i];
       }
-      string text = CreateVirtualKeysText(list);
-      return text;
+      return CreateVirtualKeysText(list);
     }
     #endregion
 

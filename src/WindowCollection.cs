@@ -61,7 +61,7 @@ namespace Ralnetec.ZALBEVIO
 
 		public void BringToFront()
 		{
-			bool success = SetForegroundWindow(Handle);
+			SetForegroundWindow(Handle);
 		}
 
 		#endregion /////////////////////////////////////////////////////////////
@@ -188,7 +188,7 @@ namespace Ralnetec.ZALBEVIO
 				// Taken before enumeration, so every window seen in this pass has a Refreshed
 				// value equal to it, and only windows from earlier passes compare as older.
 				_dtSearch = DateTime.Now;
-				bool success = EnumWindows(new EnumWindowsDelegate(EnumWindowsProc), IntPtr.Zero);
+				EnumWindows(new EnumWindowsDelegate(EnumWindowsProc), IntPtr.Zero);
 				Marshal.FreeHGlobal(ptr);
 
 				//Delete old windows

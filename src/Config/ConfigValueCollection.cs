@@ -59,8 +59,7 @@ namespace Ralnetec.ZALBEVIO.Config
 
         public int Add(ConfigValue value)
         {
-            int i = _values.Add(value);
-            return i;
+            return _values.Add(value);
         }
 
         public int Count

@@ -198,8 +198,7 @@ namespace Ralnetec.ZALBEVIO.Midi
 
       // A note counts as a halftone only if its English name contains '#'. Names such as "A0" or
       // "C4[3]" contain none, so they count as full tones.
-      int hash = englishName.IndexOf('#');
-      this.IsHalftone = hash != -1;
+      this.IsHalftone = englishName.IndexOf('#') != -1;
     }
 
     public override string ToString()

@@ -117,14 +117,14 @@ namespace Ralnetec.ZALBEVIO.NVDA
         {
             if (InstalledExe.Exists)
             {
-                Process p = Process.Start(InstalledExe.FullName);
+                Process.Start(InstalledExe.FullName);
             }
         }
         public void StartPortable()
         {
             if (PortableExe.Exists)
             {
-                Process p = Process.Start(PortableExe.FullName);
+                Process.Start(PortableExe.FullName);
             }
         }
         /// <summary>
@@ -182,8 +182,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
             // Lines end with a bare CR, and the last line has none.
             sb.AppendFormat("lastTestedNVDAVersion = {0}", lastTestedNVDAVersion);
 
-            byte[] a = Encoding.UTF8.GetBytes(sb.ToString());
-            return a;
+            return Encoding.UTF8.GetBytes(sb.ToString());
         }
         private static byte[] CreateScript(int numCells)
         {
@@ -210,9 +209,7 @@ namespace Ralnetec.ZALBEVIO.NVDA
             string zalbevio = encoding.GetString(s);
             // The script must contain the exact text "self._numCells = XX"; otherwise it is
             // packaged unchanged.
-            string zalbevio_ = zalbevio.Replace("self._numCells = XX", string.Format("self._numCells = {0}", numCells));
-            byte[] targetZalbevio = encoding.GetBytes(zalbevio_);
-            return targetZalbevio;
+            return encoding.GetBytes(zalbevio.Replace("self._numCells = XX", string.Format("self._numCells = {0}", numCells)));
         }
     }
 }

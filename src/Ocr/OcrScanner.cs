@@ -213,8 +213,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
                 Bitmap bmp = new Bitmap(netstream);
                 netstream.Dispose();
                 outStream.Dispose();
-                ScanPage page2 = ScanToPage(bmp);
-                document.Pages.Add(page2);
+                document.Pages.Add(ScanToPage(bmp));
             }
             fileStream.Close();
         }

@@ -268,8 +268,7 @@ namespace Ralnetec.ZALBEVIO.UIA
             IntPtr p;
             // -1 asks for the whole text of the range.
             range.GetText(-1, out p);
-            string s = Marshal.PtrToStringUni(p);
-            return s;
+            return Marshal.PtrToStringUni(p);
         }
 
         /// <summary>
