@@ -846,8 +846,8 @@ namespace Ralnetec.ZALBEVIO
 				}
 
 				usb = new USBIO_CLASS_OR_VENDOR_REQUEST();
-				// At least 48 bytes are always sent, because byte 47 may carry the PWM value even
-				// for displays with 40 or fewer cells.
+				// 48 bytes are sent for up to 40 cells, because byte 47 may carry the PWM value;
+				// wider displays send one byte per cell.
 				int n = 48;
 				int len = 8;
 				if (Program.VirtualDevice.CellCountX > 40)

@@ -50,7 +50,7 @@ namespace Ralnetec.ZALBEVIO
 			chkRunOnLogon.Checked = ConfigOLD.RunOnLogon;
 			txtConfigDirectory.Text = ConfigOLD.Directory;
 
-			// The control values are read from Config first. Every caption is then registered, and
+			// The control values are read from ConfigOLD first. Every caption is then registered, and
 			// ChangeControls runs only after the last InitControl so it can switch them all at
 			// once.
 			Language.InitControl(this, "Einstellungen");

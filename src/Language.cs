@@ -225,7 +225,7 @@ namespace Ralnetec.ZALBEVIO
     /// </summary>
     public static void InitControl(IList list, int index, string deText, string esText)
       {
-      // EntryInList ist nur für diesen Zweck
+      // ListEntry ist nur für diesen Zweck
       ListEntry entryInList = new ListEntry(list, index);
       // The current list item is stored as the English value. ChangeControls casts every value to
       // string, so the item must be a string. Whether a second call for the same slot is detected
@@ -475,21 +475,21 @@ namespace Ralnetec.ZALBEVIO
       return string.Format(CultureInfo, format, args);
       }
 
-    /// <summary> Nach der gewählten Kulture formatieren: Format1(Format";{0:0.00}", arg0) </summary>
+    /// <summary> Nach der gewählten Kulture formatieren: Format11(Format";{0:0.00}", arg0) </summary>
     public static string Format11(string format, object arg0)
       {
       object[] arg = new object[] { arg0 };
       return string.Format(CultureInfo, format, arg);
       }
 
-    /// <summary> Nach der gewählten Kulture formatieren: Format1(Format";{0:0.00}{1:0.00}", arg0, arg1) </summary>
+    /// <summary> Nach der gewählten Kulture formatieren: Format12(Format";{0:0.00}{1:0.00}", arg0, arg1) </summary>
     public static string Format12(string format, object arg0, object arg1)
       {
       object[] args = new object[] { arg0, arg1 };
       return string.Format(CultureInfo, format, args);
       }
 
-    /// <summary> Einen anderen Text verwenden wenn die Sprache ungleich Deutsch ist </summary>
+    /// <summary> Den Text der gewählten Sprache (Englisch, Deutsch oder Spanisch) verwenden </summary>
     public static string Format31(string en, string de, string es, object arg0)
       {
       // Formats with the thread's current culture, not the CultureInfo field. Only the text is
@@ -503,7 +503,7 @@ namespace Ralnetec.ZALBEVIO
         return string.Format(en, arg);
       }
 
-    /// <summary> Einen anderen Text verwenden wenn die Sprache ungleich Deutsch ist </summary>
+    /// <summary> Den Text der gewählten Sprache (Englisch, Deutsch oder Spanisch) verwenden </summary>
     public static string Format32(string en, string de, string es, object arg0, object arg1)
       {
       object[] args = { arg0, arg1 };

@@ -301,7 +301,7 @@ namespace Ralnetec.ZALBEVIO
 				}
 			}
 
-			// Delete items that are not in device list
+			// Delete movie items that were not refreshed in this pass
 			for (int index = cboPinPlayerMovie.Items.Count - 1; index >= 0; index--)
 			{
 				PinMovieComboBoxItem item = (PinMovieComboBoxItem)cboPinPlayerMovie.Items[index];

@@ -110,7 +110,7 @@ namespace Ralnetec.ZALBEVIO {
 		/// <summary>
 		/// Draws 8 dot braille characters in a braille line
 		/// </summary>
-		/// <param name="text">String containing a line feed character</param>
+		/// <param name="text">Lines split by carriage return; only the first is drawn</param>
 		public void DrawBraillelineText(string text) {
 			if (text == null) { return; }
 			// Only carriage return splits lines, and every line after the first is ignored.
@@ -306,7 +306,7 @@ namespace Ralnetec.ZALBEVIO {
 		/// Koordinaten sind im Pin-Koordinatensystem angegeben.<br></br>
 		/// Die Statusline ist ausgenommen.
 		/// </summary>
-		/// <param name="isStatusLine">for positioning other lines than the statusline</param>
+		/// <param name="isStatusLine">true to draw the status line itself, in its reserved rows</param>
 		public void SetPin(int x, int y, Color color, bool value, bool isStatusLine) {
 			if (x >= this.Width || y >= this.Height || x < 0 || y < 0) { return; }
 			if (isStatusLine == false) {
@@ -684,7 +684,7 @@ namespace Ralnetec.ZALBEVIO {
 		/// Koordinaten sind im Pin-Koordinatensystem angegeben.<br></br>
 		/// Die Statusline ist ausgenommen.
 		/// </summary>
-		/// <param name="isStatusLine">for positioning other lines than the statusline</param>
+		/// <param name="isStatusLine">true to draw the status line itself, in its reserved rows</param>
 		protected void DrawBrailleChar(int x, int y, char c, Color color, bool isStatusLine) {
 			// A character is drawn only if the whole 2 by 4 cell lies inside the area.
 			if (x < 0) { return; }

@@ -483,8 +483,8 @@ namespace Ralnetec.ZALBEVIO
 
 			int x = left;
 			int y = top;
-			// Each edge stops one short so corners are not set twice; a width or height of 1 sets
-			// only the top-left pin.
+			// Each edge stops one short so corners are not set twice; a width and height of 1 set
+			// no pin at all.
 			while (x < right) 
 			{
 				this[x,y] = true;

@@ -15,7 +15,7 @@ namespace Ralnetec.ZALBEVIO
 	{
 		public const string Name = "ZALBEVIO";
 		/// <summary>
-		/// The build number of the file version (1.2.0.151 gives 151): file headers and add-on.
+		/// The revision number of the assembly version (1.2.0.151 gives 151): file headers and add-on.
 		/// </summary>
 		public static readonly int Version = typeof(Program).Assembly.GetName().Version.Revision;
 		public static int InstanceNumber = 1;

@@ -284,12 +284,12 @@ namespace Ralnetec.ZALBEVIO
     public int Y;
 
     /// <summary>
-    /// Previous X position of the finger.
+    /// Pin column under the finger.
     /// </summary>
     public int PX;
 
     /// <summary>
-    /// Previous Y position of the finger.
+    /// Pin row under the finger.
     /// </summary>
     public int PY;
 
@@ -314,7 +314,7 @@ namespace Ralnetec.ZALBEVIO
     public DateTime DownTime;
 
     /// <summary>
-    /// Indicates how long the finger is pressed down on a touchpad.
+    /// Counts short taps (released within 500 ms); a longer press resets it.
     /// </summary>
     public int ClickCounter;
 

@@ -23,7 +23,7 @@ namespace Ralnetec.ZALBEVIO
 
 		protected int _lastBrailleKeys; // Last send braille key value
 		protected int _lastKeys; // Last send key value
-		protected int _lastIAB; // Bit combination of last send IAB key (L1 - L10, R1 - R10)
+		protected int _lastIAB; // 1-based index of the last sent routing key, 0 when none is pressed
 		private bool _disposed;
 
 
@@ -220,7 +220,7 @@ namespace Ralnetec.ZALBEVIO
 
 		protected void COM_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			// Receive Eurobraille message with timeout (~1 sec)
+			// Receive Eurobraille message with timeout (~3 sec)
 			try
 			{
 				this.ReceiveEurobrailleMessage();
@@ -259,7 +259,7 @@ namespace Ralnetec.ZALBEVIO
 			byte lo = (byte)this.ReadByte();
 			int length = ((hi << 8) | lo);
 
-			// > Build identifier string and subtract cell count from length
+			// > Build identifier string and subtract length and identifier bytes from length
 			char id0 = (char)this.ReadByte();
 			char id1 = (char)this.ReadByte();
 			string command = new string(new char[] { id0, id1 });
@@ -354,7 +354,7 @@ namespace Ralnetec.ZALBEVIO
 			this.Send(data);
 		}
 		/// <summary>
-		/// Send braillekeys Eurobraille: Data Byte 1 = Bit 8-15, Data Byte 2 = Bit 0-7 => BK1 = Bit 0, BK2 = Bit 1, BK3 = Bit 2, BK4 = Bit 3, BK5 = Bit 4, BK6 = Bit 5, BK7 = Bit 6, BK8 = Bit 7, L = Bit 8, R = Bit 9
+		/// Send braillekeys Eurobraille: Data Byte 1 = Bit 8-15, Data Byte 2 = Bit 0-7 => BK1 = Bit 0, BK2 = Bit 1, BK3 = Bit 2, BK4 = Bit 3, BK5 = Bit 4, BK6 = Bit 5, BK7 = Bit 6, BK8 = Bit 7, LT/RT = Bit 8, LSpace/RSpace = Bit 9
 		/// </summary>
 		protected void SendBrailleKeys(int value)
 		{

@@ -962,9 +962,7 @@ namespace Ralnetec.ZALBEVIO
 
         public void SaveFormMain(FormMain frm)
         {
-            // This is the same path as FileNameFormMain0125.
-            string fileName = String.Format(@"{0}FormMain_0125.dat", Directory);
-            FileStream fs = new FileStream(fileName, FileMode.Create);
+            FileStream fs = new FileStream(FileNameFormMain0125, FileMode.Create);
             BinaryWriter writer = new BinaryWriter(fs, System.Text.Encoding.UTF8);
             writer.Write(frm.Left);
             writer.Write(frm.Top);

@@ -59,8 +59,8 @@ namespace Ralnetec.ZALBEVIO {
       // written in while Hash is sorted. The caller's array is sorted in place and is the same
       // array as DeviceKeys and Hash, so all three end up sorted.
       Array.Sort(deviceKeys);
-      // Hash is the sorted chord, so chords written in any order match. Example: { LT, B1 } and {
-      // B1, LT } both become { 200, 214 }.
+      // Hash is the sorted chord, so chords written in any order match. Example: { LT, BK1 } and {
+      // BK1, LT } both become { 200, 214 }.
       Hash = deviceKeys;
     }
     #endregion

@@ -183,9 +183,9 @@ namespace Ralnetec.ZALBEVIO
         {
             if (!_com.IsOpen) return;
 
-            // Frame layout: 2, a two-byte length counting everything after it up to and including
-            // the 3 terminator, two command bytes, payload, then 3. Here the length is 5 for one
-            // payload byte.
+            // Frame layout: 2, a two-byte length (counting itself, the two command bytes and the
+            // payload), two command bytes, payload, then 3. Here the length is 5 for one payload
+            // byte.
             byte[] ba = new byte[7];
             ba[0] = 2;
             ba[1] = 0;

@@ -5,8 +5,8 @@ using Windows.Storage.Streams;
 namespace Ralnetec.ZALBEVIO.Ocr
 {
     /// <summary>
-    /// Adapts a .NET Stream to the Windows Runtime stream interfaces so it can be handed to text
-    /// recognition; the wrapper owns the stream and disposes it.
+    /// Adapts a .NET Stream to the Windows Runtime stream interfaces so it can be handed to the PDF
+    /// loader; the wrapper owns the stream and disposes it.
     /// </summary>
     public class RandomAccessStream : IRandomAccessStream, IDisposable, IInputStream, IOutputStream
     {

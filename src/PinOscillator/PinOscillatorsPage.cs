@@ -84,7 +84,7 @@ namespace Ralnetec.ZALBEVIO.PinOscillator
 
                 if (_osc != null)
                 {
-                    // Click the first radio button and enable pin oscillators.
+                    // Show whether the pin oscillators are enabled and click the first radio button.
                     chkEnabled.Checked = _osc.Enabled;
 
                     opt_00.Checked = true;
@@ -291,7 +291,7 @@ namespace Ralnetec.ZALBEVIO.PinOscillator
         }
 
         /// <summary>
-        /// Connect or disconnect the pins. All two pin checkboxes share one common event.
+        /// Connect or disconnect the pins. All pin checkboxes share one common event.
         /// </summary>
         private void chk_CheckedChanged(object sender, EventArgs e)
         {
