@@ -543,20 +543,20 @@ namespace Ralnetec.ZALBEVIO
 
 				// Sends a 3-byte query (20,0,0) and polls up to 10 times, 50 ms apart, for a
 				// 10-byte reply that starts 20,7,0.
-				byte[] _baRead = new byte[10];
-				_baRead[0] = 20;
-				_baRead[1] = 0;
-				_baRead[2] = 0;
-				_com.Write(_baRead, 0, 3);
+				byte[] baRead = new byte[10];
+				baRead[0] = 20;
+				baRead[1] = 0;
+				baRead[2] = 0;
+				_com.Write(baRead, 0, 3);
 				for (int countRead = 0; countRead < 10; countRead++)
 				{
 					if (_com.BytesToRead >= 10)
 					{
-						_com.Read(_baRead, 0, 10);
-						if (_baRead[0] == 20 && _baRead[1] == 7 && _baRead[2] == 0)
+						_com.Read(baRead, 0, 10);
+						if (baRead[0] == 20 && baRead[1] == 7 && baRead[2] == 0)
 						{
-							int celloutcountx = _baRead[4];
-							int celloutcounty = _baRead[5];
+							int celloutcountx = baRead[4];
+							int celloutcounty = baRead[5];
 
 							// Byte 4 counts output columns, and two columns make one cell, e.g. 80
 							// gives 40 cells.
@@ -1658,21 +1658,21 @@ namespace Ralnetec.ZALBEVIO
 
 
 			///Stream in Puffer laden
-			byte[] _data = bsw.Data;
+			byte[] data = bsw.Data;
 			///Stream ist eigentlich zu gross, ganz aufgefüllt ist fast nie
-			byte[] _data1 = new byte[2 * bsw.Position + 2];
+			byte[] escaped = new byte[2 * bsw.Position + 2];
 			int bytePos = 0;
-			_data1[bytePos++] = 27;
-			_data1[bytePos++] = 52;
+			escaped[bytePos++] = 27;
+			escaped[bytePos++] = 52;
 			for (int i = 0; i < bsw.Position; i++)
 			{
-				byte x = _data[i];
+				byte x = data[i];
 				if (x == 27)
-					_data1[bytePos++] = 27;
-				_data1[bytePos++] = x;
+					escaped[bytePos++] = 27;
+				escaped[bytePos++] = x;
 			}
 
-			_btStream.Write(_data1, 0, bytePos);
+			_btStream.Write(escaped, 0, bytePos);
 
 			SentBytes += bytePos;
 			SentPackages++;
@@ -1829,13 +1829,13 @@ namespace Ralnetec.ZALBEVIO
 		{
 			if (_hDevice == INVALID_HANDLE_VALUE) return;
 
-			byte[] _out = new byte[44];
+			byte[] report = new byte[44];
 
-			_out[0] = 0x01;		//Report-Code
-			_out[1] = 0x33;		//Command-Code
-			_out[2] = 0xff;		//Parameter fixed
+			report[0] = 0x01;		//Report-Code
+			report[1] = 0x33;		//Command-Code
+			report[2] = 0xff;		//Parameter fixed
 
-			ThreadWrite_HID_WriteFile(_out);
+			ThreadWrite_HID_WriteFile(report);
 		}
 
 		protected void ThreadWrite_HID_BDBlue()
@@ -1846,10 +1846,10 @@ namespace Ralnetec.ZALBEVIO
 
 			_values = ValueTransformation.Line.ConvertPinsToValues(Program.VirtualDevice.PinArray, OffsetX, OffsetY);
 
-			byte[] _out = new byte[44];
+			byte[] report = new byte[44];
 
-			_out[0] = 0x01;		//Report-Code
-			_out[1] = 0x31;		//Command-Code
+			report[0] = 0x01;		//Report-Code
+			report[1] = 0x31;		//Command-Code
 
 			int len = Program.VirtualDevice.CellCountX;
 			// A single 44-byte report holds 2 header bytes, so at most 42 cells are sent and
@@ -1859,10 +1859,10 @@ namespace Ralnetec.ZALBEVIO
 
 			for (int i = 0; i < len; i++)
 			{
-				_out[2 + i] = _values[i];
+				report[2 + i] = _values[i];
 			}
 
-			ThreadWrite_HID_WriteFile(_out);
+			ThreadWrite_HID_WriteFile(report);
 
 			_doFlush = false;
 		}
@@ -1961,11 +1961,11 @@ namespace Ralnetec.ZALBEVIO
 		{
 			if (_hDevice == INVALID_HANDLE_VALUE) return;
 
-			OVERLAPPED _overlapped = new OVERLAPPED();
-			_overlapped.hEvent = CreateEvent(IntPtr.Zero, false, false, string.Empty);
+			OVERLAPPED overlapped = new OVERLAPPED();
+			overlapped.hEvent = CreateEvent(IntPtr.Zero, false, false, string.Empty);
 
 			int len;
-			if (WriteFile(_hDevice, ba, ba.Length, out len, ref _overlapped))
+			if (WriteFile(_hDevice, ba, ba.Length, out len, ref overlapped))
 			{
 				SentBytes += len;
 				SentPackages++;
@@ -1978,13 +1978,13 @@ namespace Ralnetec.ZALBEVIO
 				{
 					// A write still pending after 1 s is cancelled and counts as neither sent
 					// bytes nor a package.
-					if (WaitForSingleObject(_overlapped.hEvent, 1000) == 258)    //    WAIT_TIMEOUT
+					if (WaitForSingleObject(overlapped.hEvent, 1000) == 258)    //    WAIT_TIMEOUT
 					{
 						CancelIo(_hDevice);
 					}
 					else
 					{
-						if (GetOverlappedResult(_hDevice, ref _overlapped, out len, true))
+						if (GetOverlappedResult(_hDevice, ref overlapped, out len, true))
 						{
 							SentBytes += len;
 							SentPackages++;
@@ -1997,7 +1997,7 @@ namespace Ralnetec.ZALBEVIO
 					Debug.Print("Write Error! {0} {1}", iError, strError);
 				}
 			}
-			CloseHandle(_overlapped.hEvent);
+			CloseHandle(overlapped.hEvent);
 		}
 		#endregion
 
@@ -2194,11 +2194,11 @@ namespace Ralnetec.ZALBEVIO
 		protected void ThreadRead_HID()
 		{
 			if (_ptRead == IntPtr.Zero) return;
-			OVERLAPPED _readOverlapped = new OVERLAPPED();
-			_readOverlapped.hEvent = CreateEvent(IntPtr.Zero, false, false, string.Empty);
+			OVERLAPPED readOverlapped = new OVERLAPPED();
+			readOverlapped.hEvent = CreateEvent(IntPtr.Zero, false, false, string.Empty);
 
 			int len;
-			if (ReadFile(_hDevice, _ptRead, _cbRead, out len, ref _readOverlapped))
+			if (ReadFile(_hDevice, _ptRead, _cbRead, out len, ref readOverlapped))
 			{
 				ReceivedBytes += len;
 				ThreadRead_HID_2(len);
@@ -2210,13 +2210,13 @@ namespace Ralnetec.ZALBEVIO
 				{
 					// Reads wait only 100 ms, so the read thread cycles often and leaves the loop
 					// when no report is pending.
-					if (WaitForSingleObject(_readOverlapped.hEvent, 100) == 258)    //    WAIT_TIMEOUT
+					if (WaitForSingleObject(readOverlapped.hEvent, 100) == 258)    //    WAIT_TIMEOUT
 					{
 						CancelIo(_hDevice);
-						CloseHandle(_readOverlapped.hEvent);
+						CloseHandle(readOverlapped.hEvent);
 						return;
 					}
-					if (GetOverlappedResult(_hDevice, ref _readOverlapped, out len, true))
+					if (GetOverlappedResult(_hDevice, ref readOverlapped, out len, true))
 					{
 						ReceivedBytes += len;
 						ThreadRead_HID_2(len);
@@ -2228,7 +2228,7 @@ namespace Ralnetec.ZALBEVIO
 					Debug.Print("ReadFile: ERROR {0} {1}", iError, strError);
 				}
 			}
-			CloseHandle(_readOverlapped.hEvent);
+			CloseHandle(readOverlapped.hEvent);
 		}
 
 		protected void ThreadRead_HID_2(int len)
