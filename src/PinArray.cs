@@ -133,28 +133,7 @@ namespace Ralnetec.ZALBEVIO
 				while (IsLocked) Thread.Sleep(50);
 
 				int x1, y1;
-				if (_workingPosition == Position.Front)
-				{
-					x1 = x;
-					y1 = y;
-				}
-				else if (_workingPosition == Position.Rear)
-				{
-					// With Rear and a width of 10, x 0 maps to stored x 9.
-					x1 = _countX - 1 - x;
-					y1 = _countY - 1 - y;
-				}
-				else if (_workingPosition == Position.Left)
-				{
-					x1 = _countX - 1 - y;
-					y1 = x;
-				}
-				else if (_workingPosition == Position.Right)
-				{
-					x1 = y;
-					y1 = _countY - 1 - x;
-				}
-				else throw new InvalidOperationException();
+				ToStored(x, y, out x1, out y1);
 				// A mapped coordinate outside 0 to 255 is dropped without error, so drawing past
 				// the edge is harmless.
 				if (x1 >= 0 && y1 >= 0 && x1 < 256 && y1 < 256)
@@ -202,11 +181,38 @@ namespace Ralnetec.ZALBEVIO
 		public void TogglePin(int x, int y)
 		{
 			// The getter reads the stored pin, so x, y are mapped here as the setter maps them.
-			int x1 = x, y1 = y;
-			if (_workingPosition == Position.Rear) { x1 = _countX - 1 - x; y1 = _countY - 1 - y; }
-			else if (_workingPosition == Position.Left) { x1 = _countX - 1 - y; y1 = x; }
-			else if (_workingPosition == Position.Right) { x1 = y; y1 = _countY - 1 - x; }
+			int x1, y1;
+			ToStored(x, y, out x1, out y1);
 			this[x, y] = !(this[x1, y1]);
+		}
+
+		/// <summary>
+		/// Maps x, y by WorkingPosition to the stored pin.
+		/// </summary>
+		private void ToStored(int x, int y, out int x1, out int y1)
+		{
+			if (_workingPosition == Position.Front)
+			{
+				x1 = x;
+				y1 = y;
+			}
+			else if (_workingPosition == Position.Rear)
+			{
+				// With Rear and a width of 10, x 0 maps to stored x 9.
+				x1 = _countX - 1 - x;
+				y1 = _countY - 1 - y;
+			}
+			else if (_workingPosition == Position.Left)
+			{
+				x1 = _countX - 1 - y;
+				y1 = x;
+			}
+			else if (_workingPosition == Position.Right)
+			{
+				x1 = y;
+				y1 = _countY - 1 - x;
+			}
+			else throw new InvalidOperationException();
 		}
 
 		/// <summary>
