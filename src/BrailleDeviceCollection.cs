@@ -644,7 +644,8 @@ namespace Ralnetec.ZALBEVIO
 
         public void Flush()
         {
-            foreach (BrailleDevice d in this)
+            lock (_devices.SyncRoot)
+            foreach (BrailleDevice d in _devices)
             {
                 d.Flush();
             }
