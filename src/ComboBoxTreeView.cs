@@ -142,7 +142,6 @@ namespace Ralnetec.ZALBEVIO {
          OnSelectedItemChanged(EventArgs.Empty);
 
          dropDown.Close();
-         _dropedDown = false;
          Invalidate();
       }
 
