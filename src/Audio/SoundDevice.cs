@@ -56,7 +56,7 @@ namespace Ralnetec.ZALBEVIO.Audio
 		/// </summary>
 		public void SetAsDefault()
 		{
-			IPolicyConfig policyConfig = (IPolicyConfig)Activator.CreateInstance(Type.GetTypeFromCLSID(CoreAudio.CLSID_PolicyConfigClient, true));
+			IPolicyConfig policyConfig = (IPolicyConfig)WinApi.CreateComObject(CoreAudio.CLSID_PolicyConfigClient);
 			for (int role = 0; role < 3; role++)
 			{
 				policyConfig.SetDefaultEndpoint(Id, role);
