@@ -1406,6 +1406,9 @@ namespace Ralnetec.ZALBEVIO
 			if (phRegHandle != IntPtr.Zero)
 			{
 				result = WinApi.BluetoothAuthenticateDeviceEx(IntPtr.Zero, IntPtr.Zero, ref BTDeviceInfo, IntPtr.Zero, WinApi.BLUETOOTH_AUTHENTICATION_REQUIREMENTS.MITMProtectionRequired);
+				// The callback stays registered, and its delegate alive, until the pairing is done.
+				WinApi.BluetoothUnregisterAuthentication(phRegHandle);
+				GC.KeepAlive(callback);
 				phRegHandle = IntPtr.Zero;
 			}
 			return result == 0;

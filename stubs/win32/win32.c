@@ -206,6 +206,7 @@ int BluetoothRegisterForAuthenticationEx(void *info, HANDLE *handle, void *callb
     *handle = NULL;
     return ERROR_DEVICE_NOT_CONNECTED;
 }
+BOOL BluetoothUnregisterAuthentication(HANDLE handle) { return fail(ERROR_INVALID_HANDLE); }
 int BluetoothSendAuthenticationResponseEx(HANDLE radio, void *response) { return ERROR_DEVICE_NOT_CONNECTED; }
 int BluetoothRemoveDevice(int64_t *address) { return ERROR_NOT_FOUND; }
 
