@@ -71,9 +71,9 @@ namespace Ralnetec.ZALBEVIO
 				request = (HttpWebRequest)WebRequest.Create(url);
 				request.Timeout = 5000;
 				response = (HttpWebResponse)request.GetResponse();
-				response.Close();
-
 				_list.Add(new WebFileInfo(version, response.LastModified, response.ContentLength));
+
+				response.Close();
 			}
 		}
 
