@@ -22,7 +22,7 @@ namespace Ralnetec.ZALBEVIO.Ocr
         //---------------------------------------------------------------------
         public string Scan(byte[,] red, byte[,] green, byte[,] blue, int width, int height)
         {
-            Debugger.Break();
+            if (Debugger.IsAttached) Debugger.Break();
             BitmapPixelFormat bitmapFormat = BitmapPixelFormat.Bgra8; // default since it's the most widely supported on Windows platform
             BitmapAlphaMode bitmapAlpha = BitmapAlphaMode.Premultiplied;
 
