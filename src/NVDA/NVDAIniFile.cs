@@ -16,8 +16,8 @@ namespace Ralnetec.ZALBEVIO.NVDA
         }
         /// <summary>
         /// Parses the file into Section, then rebuilds it as text and compares with the raw
-        /// contents to check the round trip. Returns false on any exception, including a missing
-        /// file or a missing keyboard entry.
+        /// contents to check the round trip. Returns false on any exception, such as a missing
+        /// file.
         /// </summary>
         public bool Read()
         {
@@ -35,14 +35,15 @@ namespace Ralnetec.ZALBEVIO.NVDA
                 String s2 = Write();
                 if (s1 != s2)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached) Debugger.Break();
                 }
                 NVDAIniFileEntry e = Section.FindEntry("keyboard", "useCapsLockAsNVDAModifierKey");
                 NVDAIniFileEntry ed = Section.FindEntry("braille", "display");
                 NVDAIniFileEntry ett = Section.FindEntry("braille", "translationTable");
                 NVDAIniFileEntry eit = Section.FindEntry("braille", "inputTable");
-                // Only changes the value in memory; nothing is written back here.
-                e.Value = "False";
+                // Only changes the value in memory, where the file has it; nothing is written back
+                // here.
+                if (e != null) e.Value = "False";
                 success = true;
             }
             catch (Exception ex)

@@ -116,5 +116,22 @@ namespace Ralnetec.ZALBEVIO.Tests
             MethodInfo method = typeof(PageNVDA).GetMethod(rule, BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.Equal(valid, (bool)method.Invoke(page, new object[] { text }));
         }
+
+        [Fact]
+        public void IniFileWithoutTheKeyboardSectionIsRead()
+        {
+            string fileName = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(fileName, "schemaVersion = 2\r\n[braille]\r\n\tdisplay = noBraille\r\n");
+                NVDAIniFile ini = new NVDAIniFile(fileName);
+                Assert.True(ini.Read());
+                Assert.Equal("noBraille", ini.Section.FindEntry("braille", "display").Value);
+            }
+            finally
+            {
+                File.Delete(fileName);
+            }
+        }
     }
 }
