@@ -236,7 +236,7 @@ namespace Ralnetec.ZALBEVIO
                                 else
                                     throw new NotImplementedException();
                             }
-                            d.StartThreads();
+                            if (d.Reconnect || d.DoConnect) d.StartThreads();
                         }
                     }
                     // The buffer is freed after every interface, whether or not the detail call
@@ -502,7 +502,7 @@ namespace Ralnetec.ZALBEVIO
                 }
                 
 
-                d.StartThreads();
+                if (d.Reconnect || d.DoConnect) d.StartThreads();
 
                 // The find handle is closed only when the enumeration ends normally; an exception
                 // inside the loop skips the close.
@@ -578,7 +578,7 @@ namespace Ralnetec.ZALBEVIO
                             d.CommunicationType = CommunicationType.COM;
                             d.ConnectionType = ConnectionType.COM;
                             d.LastSeen = DateTime.Now;
-                            d.StartThreads();
+                            if (d.Reconnect || d.DoConnect) d.StartThreads();
                         }
                     }
                     Thread.Sleep(500);
