@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
-namespace Ralnetec.ZALBEVIO
+namespace Ralnetec.ZALBEVIO.NVDA
 {
     public class NVDA
     {
